@@ -123,16 +123,16 @@ namespace MelteVan.Exam
 			{
 				try
 				{
-					Directory.CreateDirectory(  PublicVars.DataDir+"\\"+dbeExamNbr.Text);
+					Directory.CreateDirectory(  Path.Combine(PublicVars.DataDir,dbeExamNbr.Text));
 				}	
 				catch{}
 
-				if (File.Exists(PublicVars.DataDir+"\\"+dbeExamNbr.Text+"\\Data.dat"))
+				if (File.Exists(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,"Data.dat")))
 				{
-					if (MsgBox.Show("File dữ liệu:\n"+PublicVars.DataDir+"\\"+dbeExamNbr.Text+@"\Data.dat"+"\nđã được tạo lập trước đây. Chấp nhận hủy file dữ liệu cũ?",
+					if (MsgBox.Show("File dữ liệu:\n"+Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,"Data.dat")+"\nđã được tạo lập trước đây. Chấp nhận hủy file dữ liệu cũ?",
 						PublicVars.msgTitle,MsgBoxButton.YesNo,MsgBoxIcon.Question)== DialogResult.Yes)
 					{
-						string[] files=Directory.GetFiles(PublicVars.DataDir+"\\"+dbeExamNbr.Text,"*.*");
+						string[] files=Directory.GetFiles(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text),"*.*");
 						foreach (string f in files)
 						{
 							try
@@ -145,7 +145,7 @@ namespace MelteVan.Exam
 					else 
 						return;
 				}	
-				DbConnect.CopySampleData(PublicVars.DataDir+"\\"+dbeExamNbr.Text+@"\Data.dat");
+				DbConnect.CopySampleData(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,"Data.dat"));
 			}
 			
 			bindData.EndEdit();
@@ -191,12 +191,12 @@ namespace MelteVan.Exam
 
 		public static void  Pack(string examnbr)
 		{
-			string cs="PROVIDER=Microsoft.Jet.OLEDB.4.0;Data Source="+PublicVars.DataDir+"\\"+examnbr+@"\Data.dat"; 
+			string cs="PROVIDER=Microsoft.Jet.OLEDB.4.0;Data Source="+Path.Combine(PublicVars.DataDir,examnbr,"Data.dat"); 
 			JetEngine jet=new JetEngineClass();
 			try
 			{
 				jet.CompactDatabase(cs,cs+"1");
-				cs=PublicVars.DataDir+"\\"+examnbr+@"\Data.dat"; 
+				cs=Path.Combine(PublicVars.DataDir,examnbr,"Data.dat"); 
 				File.Delete(cs);
 				File.Move(cs+"1",cs);
 			}

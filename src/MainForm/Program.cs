@@ -25,7 +25,7 @@ namespace MelteVan
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
             ExeDir = Application.ExecutablePath;
-            ExeDir = ExeDir.Substring(0, ExeDir.LastIndexOf("\\"));
+            ExeDir = System.IO.Path.GetDirectoryName(ExeDir);
 
             PubFuncs.LoadPubVars();
             

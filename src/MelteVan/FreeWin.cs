@@ -24,17 +24,17 @@ namespace MelteVan {
         static DbConnect() {
             if ((PublicVars.DataDir!="")) {
                 string stConn = DbConnect.stConn;
-                if (!File.Exists(PublicVars.DataDir + @"\System.dat")){
+                if (!File.Exists(Path.Combine(PublicVars.DataDir, "System.dat"))){
                     if (!System.IO.Directory.Exists(PublicVars.DataDir)) System.IO.Directory.CreateDirectory(PublicVars.DataDir);
-                    DbConnect.CopySampleData(PublicVars.DataDir + @"\System.dat");
+                    DbConnect.CopySampleData(Path.Combine(PublicVars.DataDir, "System.dat"));
                 }
-                CnMain = new OleDbConnection(stConn + PublicVars.DataDir + @"\System.dat");
+                CnMain = new OleDbConnection(stConn + Path.Combine(PublicVars.DataDir, "System.dat"));
 
-				if ((PublicVars.CurExam != "" && File.Exists(PublicVars.ExamDir + @"\" + DatabaseName))) {
+				if ((PublicVars.CurExam != "" && File.Exists(Path.Combine(PublicVars.ExamDir, DatabaseName)))) {
 					try {
 						if (Select("Select 0 From Exam Where ExamNbr=?",CnMain, new OleDbParameter("ExamNbr", PublicVars.CurExam)).Rows.Count>0)
 						{
-							Connection=new OleDbConnection(stConn + PublicVars.ExamDir + @"\" + DatabaseName);
+							Connection=new OleDbConnection(stConn + Path.Combine(PublicVars.ExamDir, DatabaseName));
 						}else
 						{
 							Connection=null;
@@ -64,7 +64,7 @@ namespace MelteVan {
 					}
 					FixData();
 				} catch {
-					MessageBox.Show("Hệ thống có lỗi.\nKhông tìm thấy file: " + PublicVars.DataDir + @"\System.dat", PublicVars.msgTitle);
+					MessageBox.Show("Hệ thống có lỗi.\nKhông tìm thấy file: " + Path.Combine(PublicVars.DataDir, "System.dat"), PublicVars.msgTitle);
 					Application.Exit();
 				}
             }
@@ -73,9 +73,9 @@ namespace MelteVan {
         {
             try
             {
-                if ((PublicVars.CurExam != "" && File.Exists(PublicVars.ExamDir + @"\" + DatabaseName)))
+                if ((PublicVars.CurExam != "" && File.Exists(Path.Combine(PublicVars.ExamDir, DatabaseName))))
                 {
-                    Connection = new OleDbConnection(stConn + PublicVars.ExamDir + @"\" + DatabaseName);
+                    Connection = new OleDbConnection(stConn + Path.Combine(PublicVars.ExamDir, DatabaseName));
                 }
                 else
                 {

@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using Microsoft.Office.Interop.Word;
 
 using MelteVan.TreeHelper;
-using PubFunc;
 using MelteVan.WordApp;
 
 namespace MelteVan.Question

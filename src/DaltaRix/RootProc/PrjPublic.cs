@@ -4,25 +4,12 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.IO;
-using DRAVOLIA.Utilities.Delegates;
-using DRAVOLIA.Utilities.Classes;
-using DRAVOLIA.Utilities.ConvertUnicode;
-using MelteVan.MelteVanSOQ;
-using DRAVOLIA.Utilities.DbControls;
 using PmtSoft.Windows.Forms;
 using Aga.Controls.Tree;
 using PerpetuumSoft.Reporting.Components;
-using DRAVOLIA.Utilities.Dataset;
 using PerpetuumSoft.Reporting.Export.Excel;
 using PerpetuumSoft.Reporting.Export.Pdf;
-using DRAVOLIA.Utilities.CrystalDecisions;
-using MelteVan.ViewForms;
 using MelteVan.TreeHelper;
-using DRAVOLIA.Utilities.WordHepper;
-using DRAVOLIA.Utilities.Classes.Util;
-using DRAVOLIA.Utilities.Models;
-using DRAVOLIA.Utilities.WordHepper.HTMLParser;
-using DRAVOLIA.Utilities.WordHepper.WordDesign;
 using HtmlAgilityPack;
 using Word = Microsoft.Office.Interop.Word;
 using DRAVOLIA.Utilities.FontConvert;
@@ -86,11 +73,11 @@ namespace MelteVan
             try
             {
                 PublicVars.DataDir = Config.ReadStrSetting("DataDir");
-                if (string.IsNullOrEmpty(PublicVars.DataDir)) PublicVars.DataDir = PublicVars.CurDir + "\\Data";
+                if (string.IsNullOrEmpty(PublicVars.DataDir)) PublicVars.DataDir = Path.Combine(PublicVars.CurDir, "Data");
             }
             catch
             {
-                PublicVars.DataDir = PublicVars.CurDir + "\\Data";
+                PublicVars.DataDir = Path.Combine(PublicVars.CurDir, "Data");
             }
             PublicVars.CodeTable = Config.ReadStrSetting("CodeTable");
             try
@@ -353,6 +340,7 @@ namespace MelteVan
         public static void ExitApp(bool asked)
         {
             Application.Exit();
+            Environment.Exit(0);
         }
 
         public static void SelectHF(int isHeader, string table, string PaperID)

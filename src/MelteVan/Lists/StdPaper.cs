@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using PmtSoft.Data;
 using PmtSoft.Windows.Forms;
-using MelteVan.FSystem;
-using MelteVan.FSystem.SubFrm;
 using System.IO;
 using System.Data.OleDb;
 

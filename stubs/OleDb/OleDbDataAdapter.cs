@@ -1,0 +1,53 @@
+// Stand-in for System.Data.OleDb.OleDbDataAdapter (the Jet OLE DB provider over SQLite): the commands
+// of a data adapter; Fill and Update (table mappings, parameters' SourceColumn/SourceVersion) are
+// System.Data.Common.DbDataAdapter's own.
+using System.Data.Common;
+
+namespace System.Data.OleDb
+{
+    public sealed class OleDbDataAdapter : DbDataAdapter
+    {
+        public OleDbDataAdapter()
+        {
+        }
+
+        public OleDbDataAdapter(OleDbCommand selectCommand)
+        {
+            SelectCommand = selectCommand;
+        }
+
+        public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
+        {
+            SelectCommand = new OleDbCommand(selectCommandText, selectConnection);
+        }
+
+        public OleDbDataAdapter(string selectCommandText, string selectConnectionString)
+        {
+            SelectCommand = new OleDbCommand(selectCommandText, new OleDbConnection(selectConnectionString));
+        }
+
+        public new OleDbCommand SelectCommand
+        {
+            get { return (OleDbCommand)base.SelectCommand; }
+            set { base.SelectCommand = value; }
+        }
+
+        public new OleDbCommand InsertCommand
+        {
+            get { return (OleDbCommand)base.InsertCommand; }
+            set { base.InsertCommand = value; }
+        }
+
+        public new OleDbCommand UpdateCommand
+        {
+            get { return (OleDbCommand)base.UpdateCommand; }
+            set { base.UpdateCommand = value; }
+        }
+
+        public new OleDbCommand DeleteCommand
+        {
+            get { return (OleDbCommand)base.DeleteCommand; }
+            set { base.DeleteCommand = value; }
+        }
+    }
+}
