@@ -108,7 +108,7 @@ namespace MelteVan.Tests
             foreach (Control c in box.Controls)
             {
                 Button b = c as Button;
-                if (b != null && (b.DialogResult == answer || (answer == DialogResult.Yes && b.DialogResult == DialogResult.OK)))
+                if (b != null && (b.DialogResult == answer || b.Text.Replace("&", "") == answer.ToString()))
                 {
                     b.PerformClick();
                     return;

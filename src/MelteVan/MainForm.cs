@@ -342,7 +342,7 @@ namespace MelteVan
 			DbConnect.ExecSql("Delete From hoanvi Where mamon=?", new OleDbParameter[] { new OleDbParameter("@mamon", node.Nbr) });
 
 			//xóa các đề thi mới
-			string curDir = PublicVars.CurDir + "\\data\\" + PublicVars.CurExam;
+			string curDir = PublicVars.ExamDir;
 			string filter = PublicVars.CurExam + "_" + node.Nbr + "_*.*";
 			var files = Directory.GetFiles(curDir, filter);
 

@@ -222,11 +222,11 @@ public static string ConvertWordToHTML(byte[] bytes)
     string guid=Guid.NewGuid().ToString();
     string file=guid + ".doc";
     string output=guid + ".html";
-    File.WriteAllBytes(AppDomain.CurrentDomain.BaseDirectory + @"html\"+guid+ ".doc", bytes);
-    DocToHTML.Convert(AppDomain.CurrentDomain.BaseDirectory  + @"html\" + output
-        ,AppDomain.CurrentDomain.BaseDirectory  + @"html\" + file);
-    File.Delete(AppDomain.CurrentDomain.BaseDirectory   + @"html\" + file);
-    string htmlCode = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory   + @"html\" + output);
+    File.WriteAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid+ ".doc"), bytes);
+    DocToHTML.Convert(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", output)
+        ,Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", file));
+    File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", file));
+    string htmlCode = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", output));
     HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
     doc.LoadHtml(htmlCode);
     HtmlNodeCollection imgNodes = doc.DocumentNode.SelectNodes("//img[@src]");
@@ -235,7 +235,7 @@ public static string ConvertWordToHTML(byte[] bytes)
         foreach (HtmlNode node in imgNodes)
         {
             HtmlAttribute att = node.Attributes["src"];
-            att.Value =B64Encode(AppDomain.CurrentDomain.BaseDirectory  + @"html\" + att.Value) ;
+            att.Value =B64Encode(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", att.Value)) ;
 
         }
     }
@@ -252,9 +252,9 @@ public static string ConvertWordToHTML(byte[] bytes)
     }
 
     r=doc.DocumentNode.SelectSingleNode("//body").InnerHtml;
-    File.Delete(AppDomain.CurrentDomain.BaseDirectory   + @"html\" + output);    
-    if (Directory.Exists(AppDomain.CurrentDomain.BaseDirectory   + @"html\"+ guid + @"_files"))
-                DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory   + @"html\"+ guid + @"_files");
+    File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", output));    
+    if (Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid + @"_files")))
+                DeleteDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid + @"_files"));
     return r;
 }
 
@@ -268,11 +268,11 @@ public static string ConvertWordToHTMLAnswer(byte[] bytes)
     string guid=Guid.NewGuid().ToString();
     string file=guid + ".doc";
     string output=guid + ".html";
-    File.WriteAllBytes(AppDomain.CurrentDomain.BaseDirectory + @"html\"+guid+ ".doc", bytes);
-    DocToHTML.Convert(AppDomain.CurrentDomain.BaseDirectory  + @"html\" + output
-        ,AppDomain.CurrentDomain.BaseDirectory  + @"html\" + file);
-    File.Delete(AppDomain.CurrentDomain.BaseDirectory   + @"html\" + file);
-    string htmlCode = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory   + @"html\" + output);
+    File.WriteAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid+ ".doc"), bytes);
+    DocToHTML.Convert(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", output)
+        ,Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", file));
+    File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", file));
+    string htmlCode = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", output));
     HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
     doc.LoadHtml(htmlCode);
     HtmlNodeCollection imgNodes = doc.DocumentNode.SelectNodes("//img[@src]");
@@ -281,7 +281,7 @@ public static string ConvertWordToHTMLAnswer(byte[] bytes)
         foreach (HtmlNode node in imgNodes)
         {
             HtmlAttribute att = node.Attributes["src"];
-            att.Value =B64Encode(AppDomain.CurrentDomain.BaseDirectory  + @"html\" + att.Value) ;
+            att.Value =B64Encode(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", att.Value)) ;
 
         }
     }
@@ -300,9 +300,9 @@ public static string ConvertWordToHTMLAnswer(byte[] bytes)
             .Where(d=>d.Attributes.Contains("class") 
             && d.Attributes["class"].Value.Contains("WordSection1")).First();
         r = node2.InnerHtml.Replace(@"<p class=""MsoNormal"">","<p>");
-    File.Delete(AppDomain.CurrentDomain.BaseDirectory   + @"html\" + output);    
-    if (Directory.Exists(AppDomain.CurrentDomain.BaseDirectory   + @"html\"+ guid + @"_files"))
-                DeleteDirectory(AppDomain.CurrentDomain.BaseDirectory   + @"html\"+ guid + @"_files");
+    File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", output));    
+    if (Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid + @"_files")))
+                DeleteDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid + @"_files"));
     return r;
 }
 

@@ -284,7 +284,7 @@ namespace MelteVan.Print
                 bnStopPrint.Enabled = false;
 
                 string strHoanVi = (SwapOrStd == "Swap" ? (made + ".doc") : "DECHUAN.doc");
-                string FileName = PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaper + "_" + strHoanVi;
+                string FileName = Path.Combine(PublicVars.ExamDir, PublicVars.CurExam + "_" + PublicVars.CurPaper + "_" + strHoanVi);
                 oWeb.oWordDoc.Save();
 
                 if (!ForWeb)
@@ -297,11 +297,11 @@ namespace MelteVan.Print
                     {
                         if (NumPages > 1)
                             MsgBox.Show("Đã lưu các danh sách câu hỏi vào\n" +
-                                PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaper + "_xxx.doc", PublicVars.msgTitle, this);
+                                Path.Combine(PublicVars.ExamDir, PublicVars.CurExam + "_" + PublicVars.CurPaper + "_xxx.doc"), PublicVars.msgTitle, this);
 
                         else
                             MsgBox.Show("Đã lưu danh sách câu hỏi vào\n" +
-                                PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaper + "_" + strHoanVi, PublicVars.msgTitle, this);
+                                FileName, PublicVars.msgTitle, this);
                     }
                 }
                 else

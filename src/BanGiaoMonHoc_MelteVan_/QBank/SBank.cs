@@ -730,7 +730,7 @@ namespace MelteVan.Question
 
         private void mnuOpenFileOrg_Click(object sender, EventArgs e)
         {
-            object f = PublicVars.ExamDir + "\\" + PublicVars.CurExam + "_" + PublicVars.CurPaper;
+            object f = Path.Combine(PublicVars.ExamDir, PublicVars.CurExam + "_" + PublicVars.CurPaper);
             if (sender.Equals(mnuOpenFileOrg))
             {
                 f += "_DEGOC.doc";

@@ -133,7 +133,7 @@ namespace MelteVan.Lists
                     try
                     {
                         if (FullFunction)
-                            Directory.CreateDirectory(PublicVars.ExamDir + @"\" + txtNbr.Text.Trim());
+                            Directory.CreateDirectory(Path.Combine(PublicVars.ExamDir, txtNbr.Text.Trim()));
                     }
                     catch { }
 
@@ -210,8 +210,8 @@ namespace MelteVan.Lists
                         try
                         {
 
-                            DirectoryInfo info = new DirectoryInfo(PublicVars.ExamDir + "\\" + PublicVars.CurPaper);
-                            info.MoveTo(PublicVars.ExamDir + "\\" + txtNbr.Text.Trim());
+                            DirectoryInfo info = new DirectoryInfo(Path.Combine(PublicVars.ExamDir, PublicVars.CurPaper));
+                            info.MoveTo(Path.Combine(PublicVars.ExamDir, txtNbr.Text.Trim()));
                         }
                         catch
                         { }

@@ -107,7 +107,7 @@ namespace MelteVan.Print
 
             if (ToolTipProvider.conn.Equals(DbConnect.Connection))
             {                
-                string sFile = PublicVars.ExamDir   + "\\" 
+                string sFile = PublicVars.ExamDir   + System.IO.Path.DirectorySeparatorChar
                             + PublicVars.CurExam    + "_" 
                             + PublicVars.CurPaper   + "_DanhSachCauHoi.doc";
 
