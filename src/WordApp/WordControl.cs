@@ -248,6 +248,13 @@ namespace MelteVan.WordApp
         private void PushIfDirty()
         {
             System.Windows.Forms.Application.Idle -= OnIdle;
+            Form owner = FindForm();
+            if (owner != null && !owner.Enabled)
+            {
+                // A window is open over the document (a file dialog): refresh once it is closed.
+                System.Windows.Forms.Application.Idle += OnIdle;
+                return;
+            }
             pushPending = false;
             if (!dirty || doc == null)
             {
