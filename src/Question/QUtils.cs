@@ -636,14 +636,14 @@ namespace MelteVan.Question
 		private static string Save(Range range, ref DataRow dr)
 		{
 			if (string.IsNullOrEmpty(range.Text)) return "";
-			if (GetChildTagPos(range).Count > 0) return mSave(range, ref dr);
+			if (GetChildTagPos(range).ContainsKey("1")) return mSave(range, ref dr);
 			return sSave(range, ref dr);
 		}
 
 		public static string Save(Range range, ref DataRow[] drs)
 		{
 			if (string.IsNullOrEmpty(range.Text)) return "";
-			if (GetChildTagPos(range).Count > 0) return mSave(range, ref drs);
+			if (GetChildTagPos(range).ContainsKey("1")) return mSave(range, ref drs);
 			return sSave(range, ref drs[0]);
 		}
 

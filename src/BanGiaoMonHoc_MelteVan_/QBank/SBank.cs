@@ -166,8 +166,7 @@ namespace MelteVan.Question
                 {
                     if ((n as QuestionNode).QuestionType != QuestionType.qtCombo)
                     {
-                        Clipboard.SetData("Rich Text Format", "\n\n***Đáp án: " + (n as QuestionNode).TheAnswer.ToString());
-                        txtPreview.Paste();
+                        txtPreview.AppendText("\n\n***Đáp án: " + (n as QuestionNode).TheAnswer.ToString());
                     }
                 }
             }
