@@ -214,9 +214,9 @@ public static XElement createAnswerNode(string text, int fraction)
 
 public static string ConvertWordToHTML(byte[] bytes)
     {
-    if (!Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + @"html"))
+    if (!Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html")))
                 {
-                    Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + @"html");
+                    Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html"));
                 }
     string r="";
     string guid=Guid.NewGuid().ToString();
@@ -260,9 +260,9 @@ public static string ConvertWordToHTML(byte[] bytes)
 
 public static string ConvertWordToHTMLAnswer(byte[] bytes)
     {
-    if (!Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + @"html"))
+    if (!Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html")))
                 {
-                    Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + @"html");
+                    Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html"));
                 }
     string r="";
     string guid=Guid.NewGuid().ToString();
