@@ -145,6 +145,7 @@ namespace MelteVan
             catch{}
 
             this.TopLevel = true;
+            f.Dispose();
 
             return d;
         }

@@ -71,6 +71,21 @@ namespace MelteVan.Tests
         }
 
         [Fact]
+        public void ADialogIsDisposedOnceItHasClosed()
+        {
+            Form shown = null;
+            Ui.OnWindow("EExam", f =>
+            {
+                shown = f;
+                f.Close();
+            });
+            Ui.Call(main, "bnExamAdd_Click", null, EventArgs.Empty);
+            Ui.StopAll();
+
+            Assert.True(shown.IsDisposed);
+        }
+
+        [Fact]
         public void EditKeepsTheNumberAndSavesNameAndNotes()
         {
             AddCourse(main, "EDIT1", "Tên cũ");
