@@ -155,6 +155,24 @@ namespace MelteVan.Tests
         }
 
         [Fact]
+        public void AddOfAGroupedDocumentWithATopQuestionSelectedOrdersTheNewRowsInTheirGroups()
+        {
+            Open();
+            Select("0001");
+            var said = Ui.AnswerMessages(DialogResult.OK);
+            Ui.OnWindow("QEditor", q => ImportAndSave(q, @"[<g>]Part one[</g>]\par Câu 5: Five?\par {\ul A}. a\par B. b\par C. c\par D. d\par
+[<g>]Part two[</g>]\par Câu 6: Six?\par A. a\par {\ul B}. b\par C. c\par D. d\par"));
+            Run("mnuQuestNew_Click");
+            Ui.StopAll();
+
+            Assert.Empty(said);
+            Assert.Equal(0, Rows(" And (TestOrderNo Is Null Or TestOrderNo=0)").Rows.Count);
+            Assert.Equal(1, Convert.ToInt32(Row("0005")["GroupNo"]));
+            Assert.Equal(2, Convert.ToInt32(Row("0006")["GroupNo"]));
+            Assert.Equal(new[] { "1", "2" }, Tree.DataNodes.Select(n => n.Id).ToArray());
+        }
+
+        [Fact]
         public void EditReparsesTheChangedTextIntoTheSameRow()
         {
             Open();

@@ -330,9 +330,12 @@ namespace MelteVan.Question
                 {
                     if ((tvMain.SelectedDataNode as MelteVan.TreeHelper.QuestionNode).QuestionType == QuestionType.qtChild)
                     {
-                        groupStr = tvMain.SelectedDataNode.Parent.Parent.Id;
+                        if (tvMain.SelectedDataNode.Parent.Parent != null)
+                        {
+                            groupStr = tvMain.SelectedDataNode.Parent.Parent.Id;
+                        }
                     }
-                    else
+                    else if (tvMain.SelectedDataNode.Parent != null)
                     {
                         groupStr = tvMain.SelectedDataNode.Parent.Id;
                     }
