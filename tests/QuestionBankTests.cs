@@ -173,6 +173,18 @@ namespace MelteVan.Tests
         }
 
         [Fact]
+        public void EditorShowsItsNumberRowAndDocumentBelowTheTitleHeader()
+        {
+            using (QEditor q = new QEditor())
+            {
+                q.QuestionID = PubFuncs.GetNewGUID();
+                q.Show();
+                Application.DoEvents();
+                Assert.True(Ui.Get<SplitContainer>(q, "hSplit").Top >= Ui.Get<Panel>(q, "panelHeader").Bottom);
+            }
+        }
+
+        [Fact]
         public void EditReparsesTheChangedTextIntoTheSameRow()
         {
             Open();

@@ -1,6 +1,7 @@
 // Stand-in for PmtSoft.Windows.Forms.PmtForm: a Windows Forms Form with a header panel holding the title
 // label and a status bar with two panels, made in the constructor so the designers of the project's forms
-// (FormBase and its subclasses) can set their properties.
+// (FormBase and its subclasses) can set their properties. The header is the form's title bar, so the form has
+// no window frame: its Height is the height the forms' Resize handlers lay out (hSplit.Height = Height - 38).
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -24,6 +25,8 @@ namespace PmtSoft.Windows.Forms
 
             SuspendLayout();
             panelHeader.SuspendLayout();
+
+            FormBorderStyle = FormBorderStyle.None;
 
             lblTitle.Name = "lblTitle";
             lblTitle.Location = new Point(15, 0);
@@ -51,6 +54,14 @@ namespace PmtSoft.Windows.Forms
 
             panelHeader.ResumeLayout(false);
             ResumeLayout(false);
+        }
+
+        // The designers' font scaling sizes the form (raising Resize) before its children: once loaded, the
+        // Resize handlers run again on the final sizes.
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            OnResize(System.EventArgs.Empty);
         }
     }
 }
