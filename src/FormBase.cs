@@ -41,7 +41,7 @@ namespace MelteVan
 		{
 			InitializeComponent();
 
-            if (!DesignMode)
+            if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
 			{
                 try
                 {
@@ -142,7 +142,10 @@ namespace MelteVan
             {
                 d = f.ShowDialog(this);
             }
-            catch{}
+            catch (Exception ex)
+            {
+                MsgBox.Show(ex.Message, PublicVars.msgTitle);
+            }
 
             this.TopLevel = true;
             f.Dispose();

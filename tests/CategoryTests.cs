@@ -78,6 +78,45 @@ namespace MelteVan.Tests
         }
 
         [Fact]
+        public void EditOfTheNameKeepsTheCategorysOtherDataAndItsPaperFiles()
+        {
+            AddCategory(main, "C6", "Tên cũ");
+            string id = PublicVars.CurPaperID, parent = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Update Subject Set text1='Lớp 10', NoOfQuestions=5, ExecutingTimeAmt=45, ParentID=" + parent + " Where SubjectID=" + id);
+            string paper = PublicVars.ExamDir + "_C6_degoc.doc";
+            File.WriteAllText(paper, "x");
+            PubFuncs.FindNodeFromNbr(Categories, "C6").IsSelected = true;
+
+            var said = Ui.AnswerMessages(DialogResult.OK);
+            Ui.OnWindow("StdPaper", f =>
+            {
+                Ui.Get<Control>(f, "txtDescr").Text = "Tên mới";
+                Ui.Get<PmtMenuButton>(f, "bnOK1").PerformClick();
+            });
+            Ui.Call(main, "tvSubject_NodeMouseDoubleClick", null, null);
+            Ui.StopAll();
+
+            DataRow r = DbConnect.Select("Select * From Subject Where SubjectID=" + id).Rows[0];
+            Assert.Equal(new object[] { "C6", "Tên mới", "Lớp 10", 5, 45, parent },
+                         new[] { r["SubjectNbr"], r["Descr"], r["text1"], r["NoOfQuestions"], r["ExecutingTimeAmt"], PubFuncs.ToGuid(r["ParentID"]) });
+            Assert.Empty(said);
+            Assert.True(File.Exists(paper));
+        }
+
+        [Fact]
+        public void DeleteCheckRefusesWhenAnySelectedCategoryHasALockedPaper()
+        {
+            AddCategory(main, "C7", "Không khóa");
+            AddCategory(main, "C8", "Có đề khóa");
+            DbConnect.ExecSql("Insert Into SwapPaper(PaperID, SubjectID, LockedYN) Values(" + PubFuncs.GetNewGUID() + ", " + PublicVars.CurPaperID + ", True)");
+            PubFuncs.FindNodeFromNbr(Categories, "C7").IsSelected = true;
+            PubFuncs.FindNodeFromNbr(Categories, "C8").IsSelected = true;
+
+            Assert.Equal(2, Categories.SelectedNodes.Count);
+            Assert.False((bool)Ui.Call(main, "CheckSubjDel"));
+        }
+
+        [Fact]
         public void DeleteRemovesTheCategoryItsQuestionsAndItsFiles()
         {
             AddCategory(main, "C3", "Xóa");

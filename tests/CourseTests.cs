@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
 using MelteVan.Exam;
+using MelteVan.Lists;
 using MelteVan.TreeHelper;
 using PmtSoft.Windows.Forms;
 using Xunit;
@@ -136,6 +137,24 @@ namespace MelteVan.Tests
             Assert.Contains("Đã tối ưu xong 1 file dữ liệu.", said);
             Assert.True(new FileInfo(file).Length < before);
             Assert.Equal(1, DbConnect.Select("Select * From ExamInfo").Rows.Count);
+        }
+
+        [Fact]
+        public void SubjectEditKeepsItsQuestionCount()
+        {
+            string id = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into Subject(SubjectID, SubjectNbr, Descr, NoOfQuestions) Values(" + id + ", 'MON1', 'Toán', 7)", DbConnect.CnMain);
+            using (SubEditor f = new SubEditor { SubjectID = id })
+            {
+                f.Show();
+                Application.DoEvents();
+                Ui.Get<Control>(f, "txtDescr").Text = "Toán học";
+                Ui.Call(f, "RunCmdDefault");
+                Assert.Equal(DialogResult.Yes, f.DialogResult);
+            }
+
+            DataRow r = DbConnect.Select("Select Descr, NoOfQuestions From Subject Where SubjectID=" + id, DbConnect.CnMain).Rows[0];
+            Assert.Equal(new object[] { "Toán học", 7 }, new[] { r["Descr"], r["NoOfQuestions"] });
         }
 
         [Fact]

@@ -21,5 +21,12 @@ namespace MelteVan.Tests
                 Assert.NotNull(Ui.Get<PmtTree>(f, "tvSubject"));
             }
         }
+
+        [Fact]
+        public void AFailedQueryIsReportedNotTakenForNoRows()
+        {
+            App.Start();
+            Assert.ThrowsAny<System.Exception>(() => DbConnect.Select("Select * From NoSuchTable", DbConnect.CnMain));
+        }
     }
 }

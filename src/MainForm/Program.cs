@@ -43,6 +43,7 @@ namespace MelteVan
 
             txt.Text = e.Exception.Message + "\n" + e.Exception.StackTrace;
             f.ShowDialog();
+            f.Dispose();
         }
 
         /// <summary>

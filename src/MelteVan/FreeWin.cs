@@ -13,9 +13,9 @@ namespace MelteVan {
         public static bool CopySampleData(string path) {
             try {
                 byte[] resData = DataResource.SampleData;
-                FileStream fs = new FileStream(path, System.IO.FileMode.OpenOrCreate);
-                fs.Write(resData, 0, resData.Length);
-                fs.Close();
+                using (FileStream fs = new FileStream(path, System.IO.FileMode.OpenOrCreate)) {
+                    fs.Write(resData, 0, resData.Length);
+                }
             } catch {
                 return false;
             }
@@ -97,10 +97,7 @@ namespace MelteVan {
             if (Params.Length > 0) DA.SelectCommand.Parameters.AddRange(Params);
             DataTable DT = new DataTable();
             DT.DefaultView.AllowNew = false;
-            try {
-                DA.Fill(DT);
-            } catch {
-            }
+            DA.Fill(DT);
             return DT;
         }
 

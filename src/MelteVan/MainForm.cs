@@ -126,7 +126,7 @@ namespace MelteVan
 					DataTable tbQ = DbConnect.Select("Select LockedYN From SwapPaper Where "
 					                                 + idName + "=" + PubFuncs.ToGuid((node.Tag as Node).Id));
 					if (tbQ.Rows.Count == 0)
-						return true;
+						continue;
 
 					if (tbQ.Rows[0]["LockedYN"].ToString() == "True")
 						return false;

@@ -60,7 +60,7 @@ namespace MelteVan {
         }
 
         public static int ReadIntSetting(string param) {
-            return Convert.ToInt16(ReadSetting(param));
+            return Convert.ToInt32(ReadSetting(param));
         }
 
         public static float ReadFloatSetting(string param) {

@@ -1,5 +1,5 @@
 // Stand-in for PmtSoft.Data.PmtToExcel: writes a DataTable to a file a spreadsheet opens, as
-// tab-separated UTF-8 text (with byte order mark): a header row of the column names, then one row per row.
+// tab-separated UTF-8 text (with byte order mark): a header row of the column names (when asked), then one row per row.
 using System;
 using System.Data;
 using System.Globalization;
@@ -15,14 +15,15 @@ namespace PmtSoft.Data
             Excel
         }
 
-        public void ExportDetails(DataTable table, ExportFormat format, string file)
+        public void ExportDetails(DataTable table, ExportFormat format, string file, bool header)
         {
             using (StreamWriter w = new StreamWriter(file, false, new UTF8Encoding(true)))
             {
                 string[] cells = new string[table.Columns.Count];
                 for (int i = 0; i < cells.Length; i++)
                     cells[i] = Cell(table.Columns[i].ColumnName);
-                w.Write(string.Join("\t", cells) + "\r\n");
+                if (header)
+                    w.Write(string.Join("\t", cells) + "\r\n");
 
                 foreach (DataRow row in table.Rows)
                 {

@@ -17,7 +17,7 @@ namespace MelteVan.Exam
 			format = PmtToExcel.ExportFormat.Excel;
 
 			PmtToExcel p = new PmtToExcel();
-			p.ExportDetails(tb, format, file);
+			p.ExportDetails(tb, format, file, showHeader);
 		}
 	}
 }

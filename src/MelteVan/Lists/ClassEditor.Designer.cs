@@ -137,7 +137,7 @@ namespace MelteVan.Lists {
             // 
             // sqlDeleteCommand1
             // 
-            this.sqlDeleteCommand1.CommandText = "DELETE FROM [QClass] WHERE ([SubjectID] = Original_SubjectID)";
+            this.sqlDeleteCommand1.CommandText = "DELETE FROM [QClass] WHERE ([ClassID] = ?)";
             this.sqlDeleteCommand1.Parameters.AddRange(new System.Data.OleDb.OleDbParameter[] {
             new System.Data.OleDb.OleDbParameter("Original_ClassID", System.Data.OleDb.OleDbType.Guid, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ClassID", System.Data.DataRowVersion.Original, null)});
             // 

@@ -83,6 +83,7 @@ namespace MelteVan.Lists
             }
 
             bindData.Filter = "[SubjectID]=Convert('" + this.SubjectID + "','System.Guid')";
+            if (edited) oldNbr = ((DataRowView)bindData.Current)["SubjectNbr"].ToString();
 
 
             txtNbr.DataBindings.Add("Text", bindData, "SubjectNbr", true, DataSourceUpdateMode.OnValidation);
@@ -113,16 +114,6 @@ namespace MelteVan.Lists
                     DbConnect.ExecSql("Update Subject Set " +
                                                         "SubjectNbr=?" +
                                                         ",Descr=?" +
-                                                        ",ParentID=" + ParentID +
-                                                        ",text1=''" +
-                                                        ",text2=''" +
-                                                        ",text3=''" +
-                                                        ",text4=''" +
-                                                        ",text5=''" +
-
-                                                        ",ExecutingTimeAmt=" + "0" +
-                                                        ",NoOfQuestions=" + "0" +
-
                                                         " Where SubjectID=" + this.SubjectID
                                                         , oleDbConnection,
                                                         new OleDbParameter("@SubjectNbr", OleDbType.VarWChar) { Value = txtNbr.Text.Trim() },

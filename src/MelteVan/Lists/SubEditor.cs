@@ -65,7 +65,7 @@ namespace MelteVan.Lists
 				txtNbr.Focus();
 			}
 			else{
-				if(!edited)
+				if(!edited || txtNbr.Text!=((DataRowView)bindData.Current).Row["SubjectNbr",DataRowVersion.Original].ToString())
 					if(PubFuncs.CheckNbrExist(txtNbr.Text,"Subject","SubjectNbr",DbConnect.CnMain)){
 						MsgBox.Show("Mã môn đã có rồi!");
 						txtNbr.Focus();
@@ -79,7 +79,7 @@ namespace MelteVan.Lists
 					DataRowView rw=(DataRowView)bindData.Current;
 					bindData.EndEdit();
 					if(edited){
-						DbConnect.ExecSql("Update Subject Set SubjectNbr=?,Descr=?,NoOfQuestions=0 Where SubjectID="+SubjectID,oleDbConnection,
+						DbConnect.ExecSql("Update Subject Set SubjectNbr=?,Descr=? Where SubjectID="+SubjectID,oleDbConnection,
 							new OleDbParameter[]{new OleDbParameter("SubjectNbr",txtNbr.Text.Trim()),new OleDbParameter("Descr",txtDescr.Text.Trim())});
 					}
 					else{

@@ -122,6 +122,7 @@ namespace MelteVan
             d2 = d2.Replace("  /  /  ", "").Trim();
             
             LoadReport("TkNnganhang" + type + ".rst");
+            if (rpt.Template == null) return;
 
             GroupHeader gcs = (GroupHeader)rpt.Template.Pages[0].ControlByName("groupHeader1");
             TextBox tgian = (TextBox)gcs.ControlByName("ngay");
@@ -367,6 +368,7 @@ namespace MelteVan
                 LoadReport("MTrDeMau2.rst");
             else
                 LoadReport("MTrDeMau1.rst");
+            if (rpt.Template == null) return;
 
             RemoveText(rpt.Template.Pages[0],nr);
 
@@ -421,6 +423,7 @@ namespace MelteVan
         public void ShowTTDeHoanvi()
         {
             LoadReport("TTDeHoanvi.rst");
+            if (rpt.Template == null) return;
 
 
             DataTable tb = DbConnect.Select("Select *,' ' as stHoanvi,'" + PublicVars.CurExamDescr.Replace("'","''") + "' as ExamDescr ,'" + PublicVars.NgayThi + "' as ngaythi, '" + PublicVars.CurExamDescr.Replace("'","''") + "' as kythi From _SwapInfo Where SubjectID=" + PubFuncs.ToGuid(PublicVars.CurPaperID));
@@ -484,6 +487,7 @@ namespace MelteVan
         public void ShowPTDulieuCham(string sql, string[] parameters)
         {
             LoadReport("PTDulieuCham.rst");
+            if (rpt.Template == null) return;
 
             DataTable tb = SqlExec(sql);
             rpt.DataSources.Add(tb.TableName, tb);
@@ -678,11 +682,16 @@ namespace MelteVan
                         rpt.Prepare();
                         rpt.Prepare();
                     }
-                    catch {}
+                    catch (Exception e)
+                    {
+                        PmtSoft.Windows.Forms.MsgBox.Show(e.Message, "FROM DLL");
+                        return;
+                    }
 
                     PreviewForm prevForm = new PreviewForm(rpt);
                     prevForm.WindowState = FormWindowState.Maximized;
                     prevForm.ShowDialog();
+                    prevForm.Dispose();
 
                 }
 
