@@ -1,3 +1,4 @@
+extern alias app;
 using System;
 using System.IO;
 using System.Linq;
@@ -100,6 +101,56 @@ namespace MelteVan.Tests
             Assert.Contains("Thủ đô của Việt Nam là gì?", (string)q[1].Element("questiontext").Element("text"));
             Assert.Contains("<p>Hà Nội</p>", (string)q[1].Element("answer").Element("text"));
             Assert.Contains("Câu này thiếu lựa chọn B.", (string)q[3].Element("questiontext").Element("text"));
+        }
+
+        /// <summary>Answers each save dialog of the export with a new file; returns the files.</summary>
+        static System.Collections.Generic.List<string> SaveEachXml()
+        {
+            var files = new System.Collections.Generic.List<string>();
+            Ui.OnWindow("DialogForm", f =>
+            {
+                files.Add(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"));
+                object dlg = Ui.Get<object>(f, "owner");
+                Ui.Get<ComboBox>(dlg, "fileNameComboBox").Text = files[files.Count - 1];
+                Ui.Get<Button>(dlg, "openSaveButton").PerformClick();
+            });
+            return files;
+        }
+
+        [Fact]
+        public void ExportWithAStoredTemplateWritesItOverALongerEarlierCopy()
+        {
+            byte[] template = File.ReadAllBytes(Path.Combine(App.ExeDir, "Templates", "QPrintPreview.doc"));
+            string id = PubFuncs.GetNewGUID();
+            DbConnect.ExecSql("Insert Into PrintTemplate(TemplateID, Descr, Content) Values(" + id + ", 'Mẫu', ?)", DbConnect.CnMain,
+                              new app::System.Data.OleDb.OleDbParameter("c", template));
+            DbConnect.ExecSql("Update Subject Set TemplateID=" + id + " Where SubjectID=" + PublicVars.CurPaperID);
+            string tmp = PublicVars.CurDir + "\\Temp\\tmp.doc";
+            File.WriteAllText(tmp, new string('x', template.Length + 1000));
+
+            SaveEachXml();
+            Ui.AnswerMessages(DialogResult.OK);
+            Ui.Call(bank, "btnExportMoodleXML_Click", null, EventArgs.Empty);
+            Ui.StopAll();
+
+            Assert.Equal(template, File.ReadAllBytes(tmp));
+        }
+
+        [Fact]
+        public void ExportOfTwoPapersSavesAQuizForEach()
+        {
+            string first = PublicVars.CurPaperID;
+            CategoryTests.AddCategory(main, "P2", "Hệ điều hành");
+            Questions.Add(@"Câu 1: Nhân Linux viết bằng?\par {\ul A}. C\par B. Java\par C. Go\par D. Lisp\par");
+
+            var files = SaveEachXml();
+            var said = Ui.AnswerMessages(DialogResult.OK);
+            bank.ShowForm(new PrintStdSwap { PaperIDs = new[] { first, PublicVars.CurPaperID }, NumPages = 1, ForWeb = true, SwapOrStd = "Std" });
+            Ui.StopAll();
+
+            Assert.Equal(2, said.Count);
+            Assert.Equal(4, XElement.Load(files[0]).Elements("question").Count());
+            Assert.Contains("Nhân Linux viết bằng?", XElement.Load(files[1]).ToString());
         }
     }
 }

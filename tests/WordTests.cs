@@ -129,6 +129,18 @@ namespace MelteVan.Tests
         }
 
         [Fact]
+        public void NumberWithoutSeparatorAndANonNumericDifficultyAreSaved()
+        {
+            string msg;
+            DataTable t = Parse(@"Câu 1 Viết một bài luận về mùa thu\par", out msg);
+            Assert.Contains("Không có các chọn lựa.", msg);
+            Assert.Equal(true, Assert.Single(t.Rows.Cast<DataRow>())["SkipAnswersYN"]);
+
+            t = Parse(@"Câu 1: Số chẵn?\par A. 1\par B. 3\par C. 5\par {\ul D}. 8\par [<O d=”x”>]\par", out msg);
+            Assert.Equal(new object[] { 4, DBNull.Value }, new[] { t.Rows[0]["TheAnswer"], t.Rows[0]["DiffID"] });
+        }
+
+        [Fact]
         public void WrongGroupTagsAreRefused()
         {
             var said = Ui.AnswerMessages(DialogResult.OK);

@@ -348,7 +348,7 @@ public static string B64Encode(string fullpath)
     String base64String = ""; 
     using (MemoryStream ms = new MemoryStream())
     {
-        image.Save(ms, image.RawFormat);
+        image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
         byte[] imageBytes = ms.ToArray();
         base64String = "data:image/png;base64," + Convert.ToBase64String(imageBytes);
     }
@@ -617,7 +617,7 @@ public static void S_PrintWeb(Document oDoc,
             if(noOfCol>NoOfAns){noOfCol=NoOfAns;}
             else{
 
-                noOfRow=NoOfAns/noOfCol + NoOfAns%noOfCol;
+                noOfRow=(NoOfAns + noOfCol - 1)/noOfCol;
                 if(noOfCol==3 && NoOfAns==4){
                     noOfCol=2;
                     noOfRow=2;
@@ -654,7 +654,7 @@ public static void S_PrintWeb(Document oDoc,
                 rows=1;
                 if( cols>NoOfAns){cols =NoOfAns;}
                 else{
-                    rows=NoOfAns/cols + NoOfAns%cols;
+                    rows=(NoOfAns + cols - 1)/cols;
                     if(cols==3 && NoOfAns==4){
                         cols=2;
                         rows=2;

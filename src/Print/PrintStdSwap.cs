@@ -60,13 +60,16 @@ namespace MelteVan.Print
                     try
                     {
                         byte[] buff = (byte[])dt.Rows[0][0];
-                        FileStream fs = new FileStream(PublicVars.CurDir + "\\Temp\\tmp.doc", FileMode.OpenOrCreate);
+                        FileStream fs = new FileStream(PublicVars.CurDir + "\\Temp\\tmp.doc", FileMode.Create);
                         fs.Write(buff, 0, buff.Length);
                         string tmpFile = fs.Name;
                         fs.Close();
                         oWeb.LoadDocument(tmpFile);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        MsgBox.Show(ex.Message, PublicVars.msgTitle, this);
+                    }
                 }
             }
             else oWeb.Navigate(TemplateFile);
@@ -318,7 +321,7 @@ namespace MelteVan.Print
                     }
                 }
 
-                if (CloseWhenLoaded || ForWeb)
+                if ((CloseWhenLoaded || ForWeb) && ii == PaperIDs.Length - 1)
                 {
                     this.Close();
                     return;

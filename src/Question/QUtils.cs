@@ -331,7 +331,7 @@ namespace MelteVan.Question
 				int ordS = order;
 				string sep = ")-:.";
 				while (order < stemp.Length && sep.IndexOf(stemp[order])<0) {order ++;}
-				if (sep.IndexOf(stemp[order])>=0)
+				if (order < stemp.Length && sep.IndexOf(stemp[order])>=0)
 				{
 					try
 					{
@@ -420,7 +420,8 @@ namespace MelteVan.Question
 			{
 				dr["ClassID"] = PublicVars.ClassList[options["c"].ToString().ToLower()];
 			}
-			if (options.Contains("d") && Convert.ToInt32(options["d"])>0 && Convert.ToInt32(options["d"])<=5 ) dr["DiffID"] = options["d"];
+			int diff;
+			if (options.Contains("d") && int.TryParse(options["d"].ToString(), out diff) && diff>0 && diff<=5 ) dr["DiffID"] = options["d"];
 
 			tempRange.Select();
 
@@ -570,7 +571,8 @@ namespace MelteVan.Question
 					{
 						dr["ClassID"] = PublicVars.ClassList[options["c"].ToString().ToLower()];
 					}
-					if (options.Contains("d") && Convert.ToInt32(options["d"])>0 && Convert.ToInt32(options["d"])<=5 ) dr["DiffID"] = options["d"];
+					int diff;
+					if (options.Contains("d") && int.TryParse(options["d"].ToString(), out diff) && diff>0 && diff<=5 ) dr["DiffID"] = options["d"];
 
 					range.End = rend;
 					Range tempRange = range.Characters.First;
@@ -915,7 +917,10 @@ namespace MelteVan.Question
                 {
                     range.Copy();
                 }
-                catch { }
+                catch
+                {
+                    System.Windows.Forms.Clipboard.Clear();
+                }
             }
             else {
                 System.Windows.Forms.Clipboard.Clear();
@@ -1049,7 +1054,11 @@ namespace MelteVan.Question
 			{
 				tempRange.End = firstTag;
 			}
-			return GetTagPos(range, @"{<", @">}");
+			else
+			{
+				tempRange = range;
+			}
+			return GetTagPos(tempRange, @"{<", @">}");
 		}
 
 		public static int[] GetBreakPos(Microsoft.Office.Interop.Word.Range range)

@@ -15,11 +15,12 @@ namespace MelteVan.WordApp
             object no = false;
             object yes = true;
             object file = docFile;
-            Document doc = app.Documents.Open(ref file, ref no, ref yes, ref no, ref missing, ref missing, ref missing,
-                ref missing, ref missing, ref missing, ref missing, ref no, ref missing, ref missing, ref missing,
-                ref missing);
+            Document doc = null;
             try
             {
+                doc = app.Documents.Open(ref file, ref no, ref yes, ref no, ref missing, ref missing, ref missing,
+                    ref missing, ref missing, ref missing, ref missing, ref no, ref missing, ref missing, ref missing,
+                    ref missing);
                 object html = htmlFile;
                 object format = WdSaveFormat.wdFormatFilteredHTML;
                 doc.SaveAs(ref html, ref format, ref missing, ref missing, ref no, ref missing, ref missing,
@@ -28,7 +29,11 @@ namespace MelteVan.WordApp
             }
             finally
             {
-                doc.Close(ref no, ref missing, ref missing);
+                if (doc != null)
+                {
+                    doc.Close(ref no, ref missing, ref missing);
+                }
+                app.Quit(ref no, ref missing, ref missing);
             }
         }
     }

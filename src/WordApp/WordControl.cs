@@ -410,6 +410,13 @@ namespace MelteVan.WordApp
             if (disposing)
             {
                 CloseDocument();
+                if (app != null)
+                {
+                    object no = false;
+                    object missing = Type.Missing;
+                    app.Quit(ref no, ref missing, ref missing);
+                    app = null;
+                }
             }
             base.Dispose(disposing);
         }

@@ -106,7 +106,7 @@ namespace MelteVan.Exam
 				if (i==y)
 					continue;
 				if (drs[y]["ChildYN"].ToString()!="False" &&
-					drs[i]["ChildSwapYN"].ToString()!="True")
+					drs[y]["ChildSwapYN"].ToString()!="True")
 					continue;
 
 				/*
@@ -169,7 +169,7 @@ namespace MelteVan.Exam
 			tbQS.DefaultView.Sort="GroupNo,OrderNo";
 
 			int s=100;
-			DataRow[] drp=tbQS.Select("ChildYN=False");
+			DataRow[] drp=tbQS.Select("ChildYN=False",tbQS.DefaultView.Sort);
 			foreach(DataRow dr in drp)
 			{
 				if (dr["ChildYN"].ToString()=="False")
@@ -177,17 +177,17 @@ namespace MelteVan.Exam
 					dr["OrderNo"]=s;
 					DbConnect.ExecSql("Update SwapPaperQuestion Set OrderNo="+
 						dr["OrderNo"].ToString()+" Where QuestionID="+PubFuncs.ToGuid(dr["QuestionID"])+
-						" And PaperID="+paper);
+						" And PaperID="+PubFuncs.ToGuid(paper));
 				}
 				if (dr["GroupYN"].ToString()=="True")
 				{
-					qsup=tbQS.Select("Convert(ParentID,'System.Guid')=Convert('"+dr["QuestionID"].ToString()+"','System.Guid')");
+					qsup=tbQS.Select("Convert(ParentID,'System.Guid')=Convert('"+dr["QuestionID"].ToString()+"','System.Guid')",tbQS.DefaultView.Sort);
 					foreach(DataRow qup in qsup)
 					{
 						qup["OrderNo"]=++s;
 						DbConnect.ExecSql("Update SwapPaperQuestion Set OrderNo="+
 							qup["OrderNo"].ToString()+" Where QuestionID="+PubFuncs.ToGuid(qup["QuestionID"])+
-							" And PaperID="+paper);
+							" And PaperID="+PubFuncs.ToGuid(paper));
 					}
 				}
 				s+=100;

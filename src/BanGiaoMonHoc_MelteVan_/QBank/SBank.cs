@@ -90,6 +90,7 @@ namespace MelteVan.Question
             lblExam.Text = PublicVars.CurExamDescr;
 
             LoadPaper();
+            GroupCount = 0;
             try
             {
                 GroupCount = (int)DbConnect.Select(string.Format("Select GroupCount From Subject Where SubjectID={0}", PublicVars.CurPaperID)).Rows[0][0];
@@ -561,7 +562,7 @@ namespace MelteVan.Question
 
         private void tvMain_DragOver(object sender, DragEventArgs e)
         {
-            e.Effect = DragDropEffects.Move;
+            e.Effect = e.Data.GetDataPresent(typeof(TreeNodeAdv[])) ? DragDropEffects.Move : DragDropEffects.None;
             if(GroupCount != 0)
             {
                 Node sourceNode = tvMain.SelectedDataNode;
@@ -653,10 +654,15 @@ namespace MelteVan.Question
             nodeCheckBox3.EditEnabled = !set && !PublicVars.HasSwapPaper;
             nodeCheckBox4.EditEnabled = !set && !PublicVars.HasSwapPaper;
             nodeCheckBox5.EditEnabled = !set && !PublicVars.HasSwapPaper;
+            nodeCheckBox1.CheckStateChanged -= nodeCheckBox1_CheckStateChanged;
             nodeCheckBox1.CheckStateChanged += new EventHandler<TreePathEventArgs>(nodeCheckBox1_CheckStateChanged);
+            nodeCheckBox2.CheckStateChanged -= nodeCheckBox1_CheckStateChanged;
             nodeCheckBox2.CheckStateChanged += new EventHandler<TreePathEventArgs>(nodeCheckBox1_CheckStateChanged);
+            nodeCheckBox3.CheckStateChanged -= nodeCheckBox1_CheckStateChanged;
             nodeCheckBox3.CheckStateChanged += new EventHandler<TreePathEventArgs>(nodeCheckBox1_CheckStateChanged);
+            nodeCheckBox4.CheckStateChanged -= nodeCheckBox1_CheckStateChanged;
             nodeCheckBox4.CheckStateChanged += new EventHandler<TreePathEventArgs>(nodeCheckBox1_CheckStateChanged);
+            nodeCheckBox5.CheckStateChanged -= nodeCheckBox1_CheckStateChanged;
             nodeCheckBox5.CheckStateChanged += new EventHandler<TreePathEventArgs>(nodeCheckBox1_CheckStateChanged);
         }
 

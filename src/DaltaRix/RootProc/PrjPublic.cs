@@ -506,7 +506,7 @@ namespace MelteVan
         private static void Locked(bool set, string stored, PmtTree tree)
         {
             EPaperNode node;
-            foreach (TreeNodeAdv t in tree.Root.Nodes)
+            foreach (TreeNodeAdv t in tree.SelectedNodes)
             {
                 node = t.Tag as EPaperNode;
                 DbConnect.ExecSql("Exec " + stored + " " + ToGuid(node.Id));
