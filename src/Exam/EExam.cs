@@ -127,9 +127,9 @@ namespace MelteVan.Exam
 				}	
 				catch{}
 
-				if (File.Exists(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,"Data.dat")))
+				if (File.Exists(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,DbConnect.DatabaseName)))
 				{
-					if (MsgBox.Show("File dữ liệu:\n"+Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,"Data.dat")+"\nđã được tạo lập trước đây. Chấp nhận hủy file dữ liệu cũ?",
+					if (MsgBox.Show("File dữ liệu:\n"+Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,DbConnect.DatabaseName)+"\nđã được tạo lập trước đây. Chấp nhận hủy file dữ liệu cũ?",
 						PublicVars.msgTitle,MsgBoxButton.YesNo,MsgBoxIcon.Question)== DialogResult.Yes)
 					{
 						string[] files=Directory.GetFiles(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text),"*.*");
@@ -145,7 +145,7 @@ namespace MelteVan.Exam
 					else 
 						return;
 				}	
-				DbConnect.CopySampleData(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,"Data.dat"));
+				DbConnect.CopySampleData(Path.Combine(PublicVars.DataDir,dbeExamNbr.Text,DbConnect.DatabaseName));
 			}
 			
 			bindData.EndEdit();
@@ -157,7 +157,7 @@ namespace MelteVan.Exam
 					new OleDbParameter("@ExamNbr",dbeExamNbr.Text)});
 
 				PublicVars.CurPaper="";
-				DbConnect.ResetConnecttion();
+				DbConnect.ResetConnection();
 
 				DbConnect.ExecSql("Delete From MatrixDetail");
 				DbConnect.ExecSql("Delete From Matrix");
@@ -191,12 +191,12 @@ namespace MelteVan.Exam
 
 		public static void  Pack(string examnbr)
 		{
-			string cs="PROVIDER=Microsoft.Jet.OLEDB.4.0;Data Source="+Path.Combine(PublicVars.DataDir,examnbr,"Data.dat"); 
+			string cs=DbConnect.stConn+Path.Combine(PublicVars.DataDir,examnbr,DbConnect.DatabaseName); 
 			JetEngine jet=new JetEngineClass();
 			try
 			{
 				jet.CompactDatabase(cs,cs+"1");
-				cs=Path.Combine(PublicVars.DataDir,examnbr,"Data.dat"); 
+				cs=Path.Combine(PublicVars.DataDir,examnbr,DbConnect.DatabaseName); 
 				File.Delete(cs);
 				File.Move(cs+"1",cs);
 			}

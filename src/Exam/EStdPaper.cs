@@ -43,22 +43,22 @@ namespace MelteVan.Exam
 			InitializeComponent();
 		}
 		
-		private void BindingControls(DataRow dv)
+		private void BindingControls(DataRow row)
 		{
 			try
 			{
-				dbeGroupCount.Value			= Convert.ToInt16(dv["GroupCount"]);
+				dbeGroupCount.Value			= Convert.ToInt16(row["GroupCount"]);
 				GroupCount					= (int)dbeGroupCount.Value;
 			}
 			catch
 			{}
-			if (dv["ExecuteDate"] != DBNull.Value)
+			if (row["ExecuteDate"] != DBNull.Value)
 			{
-				this.dbeExecDate.Value		= (DateTime)dv["ExecuteDate"];
+				this.dbeExecDate.Value		= (DateTime)row["ExecuteDate"];
 			}
-			if (dv["ExecuteTime"] != DBNull.Value)
+			if (row["ExecuteTime"] != DBNull.Value)
 			{
-				DateTime dtime			= (DateTime)dv["ExecuteTime"];
+				DateTime dtime			= (DateTime)row["ExecuteTime"];
 				this.execH.Value		= dtime.Hour;
 				this.execM.Value		= dtime.Minute;
 			}
@@ -116,7 +116,7 @@ namespace MelteVan.Exam
 		private void SaveGroup(int nGroupCount, string PID)
 		{
 			DataTable tbGroup = DbConnect.Select("Select count(*) as sl From SamplePaperGroup Where PaperID=" + PubFuncs.ToGuid(PID));
-			int QNumber = (int)tbGroup.Rows[0][0];
+			int existingGroupCount = (int)tbGroup.Rows[0][0];
 			if (nGroupCount < 2) 
 			{
 				nGroupCount = 0;
@@ -125,7 +125,7 @@ namespace MelteVan.Exam
 				+ " And GroupNo>" + nGroupCount);
 			DbConnect.ExecSql("Update Subject Set GroupCount=" + nGroupCount + " Where SubjectID=" + PubFuncs.ToGuid(PID));
 
-			for(int i=QNumber+1; i<=nGroupCount; i++)
+			for(int i=existingGroupCount+1; i<=nGroupCount; i++)
 			{
 				DbConnect.ExecSql("Insert Into SamplePaperGroup (PaperID, GroupNo)Values(" + PubFuncs.ToGuid(PID) + "," + i + ")");
 			}

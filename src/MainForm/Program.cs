@@ -12,7 +12,7 @@ namespace MelteVan
 
         public static bool HasCustomAnswer = true;
         public static string Debug = "";
-        public static bool Debuging = false;
+        public static bool Debugging = false;
 
         [STAThread]
         static void Main()
@@ -24,8 +24,7 @@ namespace MelteVan
             Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
 
-            ExeDir = Application.ExecutablePath;
-            ExeDir = System.IO.Path.GetDirectoryName(ExeDir);
+            ExeDir = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
 
             PubFuncs.LoadPubVars();
             

@@ -22,15 +22,14 @@ namespace MelteVan {
             return true;
         }
         static DbConnect() {
-            if ((PublicVars.DataDir!="")) {
-                string stConn = DbConnect.stConn;
+            if (PublicVars.DataDir!="") {
                 if (!File.Exists(Path.Combine(PublicVars.DataDir, "System.dat"))){
                     if (!System.IO.Directory.Exists(PublicVars.DataDir)) System.IO.Directory.CreateDirectory(PublicVars.DataDir);
                     DbConnect.CopySampleData(Path.Combine(PublicVars.DataDir, "System.dat"));
                 }
                 CnMain = new OleDbConnection(stConn + Path.Combine(PublicVars.DataDir, "System.dat"));
 
-				if ((PublicVars.CurExam != "" && File.Exists(Path.Combine(PublicVars.ExamDir, DatabaseName)))) {
+				if (PublicVars.CurExam != "" && File.Exists(Path.Combine(PublicVars.ExamDir, DatabaseName))) {
 					try {
 						if (Select("Select 0 From Exam Where ExamNbr=?",CnMain, new OleDbParameter("ExamNbr", PublicVars.CurExam)).Rows.Count>0)
 						{
@@ -47,17 +46,17 @@ namespace MelteVan {
 				try {
 					DataTable dt = Select("Select TemplateID From PrintTemplate Where Descr='DefaultTemplate'", CnMain);
 					try {
-						if ((dt.Rows.Count > 0)) {
+						if (dt.Rows.Count > 0) {
 							PublicVars.DefaultTemplate = PubFuncs.ToGuid(dt.Rows[0][0].ToString());
 						}
 
 						dt = Select("Select HFFTID From HFFT Where Descr='DefaultHeader'", CnMain);
-						if ((dt.Rows.Count > 0)) {
+						if (dt.Rows.Count > 0) {
 							PublicVars.DefaultHeader = PubFuncs.ToGuid(dt.Rows[0][0].ToString());
 						}
 
 						dt = Select("Select HFFTID From HFFT Where Descr='DefaultFooter'", CnMain);
-						if ((dt.Rows.Count > 0)) {
+						if (dt.Rows.Count > 0) {
 							PublicVars.DefaultFooter = PubFuncs.ToGuid(dt.Rows[0][0].ToString());
 						}
 					} catch {
@@ -69,11 +68,11 @@ namespace MelteVan {
 				}
             }
         }
-        public static void ResetConnecttion()
+        public static void ResetConnection()
         {
             try
             {
-                if ((PublicVars.CurExam != "" && File.Exists(Path.Combine(PublicVars.ExamDir, DatabaseName))))
+                if (PublicVars.CurExam != "" && File.Exists(Path.Combine(PublicVars.ExamDir, DatabaseName)))
                 {
                     Connection = new OleDbConnection(stConn + Path.Combine(PublicVars.ExamDir, DatabaseName));
                 }

@@ -14,7 +14,7 @@ namespace MelteVan
 {
     public class HFFTSelect : FormBase
     {
-        private int isHeader = 1; //0: Footer: 1: Header, 2: PrintTemplate
+        private int isHeader = (int)ISHEADER.HEADER; //0: Footer: 1: Header, 2: PrintTemplate
 
         public HFFTSelect()
         {
@@ -64,7 +64,7 @@ namespace MelteVan
 
         private void InitList()
         {
-            string _idField = "HFFTID";
+            string idField = "HFFTID";
             DataTable tb;
 
             if (this.IsHeader != (int)ISHEADER.PRINTTEMPLATE)
@@ -74,18 +74,18 @@ namespace MelteVan
             else
             {
                 tb = DbConnect.Select("Select * From PrintTemplate", DbConnect.CnMain);
-                _idField = "TemplateID";
+                idField = "TemplateID";
             }
 
 
             foreach (DataRow dr in tb.Rows)
             {
-                HfftNode nRoot = new HfftNode();
-                nRoot.Id = dr[_idField].ToString();
+                HfftNode node = new HfftNode();
+                node.Id = dr[idField].ToString();
 
-                nRoot.Descr = dr["Descr"].ToString();
+                node.Descr = dr["Descr"].ToString();
 
-                tvMain.DataNodes.Add(nRoot);
+                tvMain.DataNodes.Add(node);
             }
 
             

@@ -103,9 +103,6 @@ namespace MelteVan
 			made.ToolTipProvider = new PaperToolTipProvider();
 			Program.StartWait(this);
 
-			string id = PublicVars.CurExamID;
-			string nbr = PublicVars.CurPaperID;
-
 			InitExamList();
 			tvSubject_SelectionChanged(null, null);
 			mnuFull1.Visible = FullFunction;
@@ -152,23 +149,22 @@ namespace MelteVan
 
 		void tvExam_SelectionChanged(object sender, EventArgs e)
 		{
-			string examID = "";
+			string examNbr = "";
 
 			if (tvExam.SelectedDataNode == null) {
-				examID = "";
 				lblExam.Text = "(Chưa chọn)";
 			} else {
-				examID = (tvExam.SelectedDataNode as ExamNode).Nbr;
+				examNbr = (tvExam.SelectedDataNode as ExamNode).Nbr;
 
 				lblExam.Text = (tvExam.SelectedDataNode as ExamNode).Descr;
 			}
 
-			PublicVars.CurExam = examID;
+			PublicVars.CurExam = examNbr;
 
 			tvSubject.DataNodes.Clear();
 
-			if (examID != "") {
-				DbConnect.ResetConnecttion();
+			if (examNbr != "") {
+				DbConnect.ResetConnection();
 
 				if (DbConnect.Connection == null) {
 					if ((tvExam.SelectedDataNode as ExamNode).Nbr != "SAMPLE") {
@@ -178,7 +174,7 @@ namespace MelteVan
 					} else if (tvExam.SelectedDataNode == null) {
 						DeleteExam(false);
 					} else {
-						DbConnect.ResetConnecttion();
+						DbConnect.ResetConnection();
 					}
 				}
 
@@ -206,21 +202,18 @@ namespace MelteVan
 		void tvSubject_SelectionChanged(object sender, EventArgs e)
 		{
 
-			string node = "";
-			string subj = "";
+			string subjectNbr = "";
 
 			if (tvSubject.SelectedDataNode == null) {
-				node = "";
 				lblSubject.Text = "(Chưa chọn)";
 			} else {
-				node = (tvSubject.SelectedDataNode as TreeHelper.SubjectNode).Nbr;
-				subj = (tvSubject.SelectedDataNode as TreeHelper.SubjectNode).Descr.ToUpper();
-				lblSubject.Text = subj;
+				subjectNbr = (tvSubject.SelectedDataNode as TreeHelper.SubjectNode).Nbr;
+				lblSubject.Text = (tvSubject.SelectedDataNode as TreeHelper.SubjectNode).Descr.ToUpper();
 			}
 
-			PublicVars.CurPaper = node;
+			PublicVars.CurPaper = subjectNbr;
 
-			if (node != "")
+			if (subjectNbr != "")
 			{
 				PublicVars.SubParentID = (tvSubject.SelectedDataNode as SubjectNode).ParentID;
 				PublicVars.SubParentDescr = (tvSubject.SelectedDataNode as SubjectNode).ParentDescr;

@@ -40,7 +40,6 @@ namespace MelteVan {
         }
         public static string ReadSetting(string param, string file) {
             DataSet ds = new DataSet();
-            string strParam;
             try {
                 //read setting file
                 if (file == "") {
@@ -51,12 +50,10 @@ namespace MelteVan {
                 DataView dv = ds.Tables[0].DefaultView;
                 dv.Sort = "key";
                 DataRowView dr = dv.FindRows(param)[0];
-                strParam = dr["value"].ToString();
-                return strParam;
+                return dr["value"].ToString();
             } catch {
             }
-            strParam = "";
-            return strParam;
+            return "";
         }
 
         public static int ReadIntSetting(string param) {

@@ -21,30 +21,30 @@ namespace MelteVan
 {
     class PubFuncs
     {
-        static System.Globalization.CultureInfo ifo;
+        static System.Globalization.CultureInfo dateCulture;
 
         static PubFuncs()
         {
-            ifo = new System.Globalization.CultureInfo("en-US");
-            ifo.DateTimeFormat.ShortDatePattern = "dd/MM/yyyy HH:mm";
+            dateCulture = new System.Globalization.CultureInfo("en-US");
+            dateCulture.DateTimeFormat.ShortDatePattern = "dd/MM/yyyy HH:mm";
         }
         public static DateTime DateFromString(string date)
         {
             DateTime d;
             if (date.Length > 16)
             {
-                d = Convert.ToDateTime(date.Substring(0, 16), ifo);
+                d = Convert.ToDateTime(date.Substring(0, 16), dateCulture);
             }
             else
             {
-                d = Convert.ToDateTime(date, ifo);
+                d = Convert.ToDateTime(date, dateCulture);
             }
             return d;
         }
 
         public static string DateToString(DateTime date)
         {
-            return Convert.ToString(date, ifo);
+            return Convert.ToString(date, dateCulture);
         }
 
         public static Hashtable GetIdList(DataTable tb, string field)
@@ -350,11 +350,11 @@ namespace MelteVan
         public static void SelectHF(int isHeader, string table, EPaperNode node)
         {
             string descr = SelectHFFT(isHeader, true, table, node.Id);
-            if (isHeader == 1)
+            if (isHeader == (int)ISHEADER.HEADER)
             {
                 node.HeaderDescr = descr;
             }
-            else if (isHeader == 0)
+            else if (isHeader == (int)ISHEADER.FOOTER)
             {
                 node.FooterDescr = descr;
             }
@@ -382,11 +382,11 @@ namespace MelteVan
         public static void DeSelectHF(int isHeader, string table, EPaperNode node)
         {
             SelectHFFT(isHeader, false, table, node.Id);
-            if (isHeader == 1)
+            if (isHeader == (int)ISHEADER.HEADER)
             {
                 node.HeaderDescr = "";
             }
-            else if (isHeader == 0)
+            else if (isHeader == (int)ISHEADER.FOOTER)
             {
                 node.FooterDescr = "";
             }
@@ -410,9 +410,9 @@ namespace MelteVan
         private static string SelectHFFT(int isHeader, bool isSelect, string table, string PaperID)
         {
             string col = "HeaderID";
-            if (isHeader == 0)
+            if (isHeader == (int)ISHEADER.FOOTER)
                 col = "FooterID";
-            else if (isHeader == 2)
+            else if (isHeader == (int)ISHEADER.PRINTTEMPLATE)
                 col = "TemplateID";
 
             string descr = "";
@@ -437,9 +437,9 @@ namespace MelteVan
         private static void SelectHFFT(int isHeader, bool isSelect, string table, PmtTree tree)
         {
             string col = "HeaderID";
-            if (isHeader == 0)
+            if (isHeader == (int)ISHEADER.FOOTER)
                 col = "FooterID";
-            else if (isHeader == 2)
+            else if (isHeader == (int)ISHEADER.PRINTTEMPLATE)
                 col = "TemplateID";
 
             string hffID = "";
@@ -461,12 +461,12 @@ namespace MelteVan
             foreach (TreeNodeAdv node in tree.SelectedNodes)
             {
                 DbConnect.ExecSql("Update " + table + " Set " + col + " Where PaperID=" + ToGuid((node.Tag as EPaperNode).Id));
-                if (isHeader == 1)
+                if (isHeader == (int)ISHEADER.HEADER)
                 {
                     (node.Tag as EPaperNode).HeaderID = hffID;
                     (node.Tag as EPaperNode).HeaderDescr = descr;
                 }
-                else if (isHeader == 0)
+                else if (isHeader == (int)ISHEADER.FOOTER)
                 {
                     (node.Tag as EPaperNode).FooterID = hffID;
                     (node.Tag as EPaperNode).FooterDescr = descr;

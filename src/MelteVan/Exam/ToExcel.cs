@@ -12,12 +12,8 @@ namespace MelteVan.Exam
 
 		public static void Run(DataTable tb,string file, bool showHeader)
 		{
-			PmtToExcel.ExportFormat format;
-
-			format = PmtToExcel.ExportFormat.Excel;
-
 			PmtToExcel p = new PmtToExcel();
-			p.ExportDetails(tb, format, file, showHeader);
+			p.ExportDetails(tb, PmtToExcel.ExportFormat.Excel, file, showHeader);
 		}
 	}
 }

@@ -63,7 +63,6 @@ namespace MelteVan.Lists {
                 }
             }
             bindData.EndEdit();
-            DataTable dt = tbClass.Copy();
             OleDbDataAdapter.Update(tbClass);
             DialogResult = DialogResult.Yes;
             Close();

@@ -41,7 +41,7 @@ namespace MelteVan.Lists
         
         }
 
-        private void SubEditor_Load(object sender, System.EventArgs e)
+        private void StdPaper_Load(object sender, System.EventArgs e)
         {
             if (!FullFunction)
             {
@@ -102,7 +102,7 @@ namespace MelteVan.Lists
             }
 
             //Kiem tra hop le roi moi cat di
-            if (CheckOption() == true)
+            if (CheckOption())
             {
                 DataRowView iRow = (DataRowView)bindData.Current;
                 bindData.EndEdit();
@@ -235,8 +235,7 @@ namespace MelteVan.Lists
         }
         private bool CheckOption()
         {
-            bool result = true;
-            return result;
+            return true;
         }
         #region DesignerCode
         private System.ComponentModel.IContainer components = null;
@@ -457,7 +456,7 @@ namespace MelteVan.Lists
             this.Name = "StdPaper";
             this.ShowInTaskbar = true;
             this.Text = "MS WORD TO MOODLE XML";
-            this.Load += new System.EventHandler(this.SubEditor_Load);
+            this.Load += new System.EventHandler(this.StdPaper_Load);
             this.Controls.SetChildIndex(this.pmtLabel2, 0);
             this.Controls.SetChildIndex(this.txtNbr, 0);
             this.Controls.SetChildIndex(this.pmtLabel1, 0);

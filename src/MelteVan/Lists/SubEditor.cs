@@ -76,7 +76,6 @@ namespace MelteVan.Lists
 					txtDescr.Focus();
 				}
 				else{
-					DataRowView rw=(DataRowView)bindData.Current;
 					bindData.EndEdit();
 					if(edited){
 						DbConnect.ExecSql("Update Subject Set SubjectNbr=?,Descr=? Where SubjectID="+SubjectID,oleDbConnection,
