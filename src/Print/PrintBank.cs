@@ -45,12 +45,12 @@ namespace MelteVan.Print
                       + "Danh mục câu hỏi: " + PublicVars.CurPaperDescr.ToUpper() + "\n\n\n";
             int i = 1;
 
-            int charWidth = 0;
+            int printNbr = 0;
             string SQL = "Select * From Question Where QuestionID={0} ";
             if (ToolTipProvider.conn.Equals(DbConnect.Connection))
             {
                 SQL = SQL + "And SubjectID=" + PubFuncs.ToGuid(PublicVars.CurPaperID);
-                charWidth = 1;
+                printNbr = 1;
             }
 
             foreach (QuestionNode q in list)
@@ -74,11 +74,11 @@ namespace MelteVan.Print
                 DataRow rr = DbConnect.Select(SQL.Replace("{0}", PubFuncs.ToGuid(q.Id)), ToolTipProvider.conn).Rows[0];
                 if (q.NoOfChildren > 0)
                 {
-                    PrintCommon.M_PrintExamQuest(oWeb.oWordDoc, rr, 0, true, charWidth);
+                    PrintCommon.M_PrintExamQuest(oWeb.oWordDoc, rr, 0, true, printNbr);
                 }
                 else
                 {
-                    PrintCommon.S_PrintExamQuest(oWeb.oWordDoc, rr, 0, true, charWidth + 1);
+                    PrintCommon.S_PrintExamQuest(oWeb.oWordDoc, rr, 0, true, printNbr + 1);
                 }
                 if (q.SkipAnswers)
                 {

@@ -81,13 +81,13 @@ return 0;}        public static void S_PrintExamQuest(Document oDoc,
             rg.Font.Bold=1;
             rg.Font.Name="Times New Roman";
             //MOVE TO ANSWER
-            int answord=0;
-            try{answord=(int)quest["TheAnswer"];}catch{}
+            int correctAnswer=0;
+            try{correctAnswer=(int)quest["TheAnswer"];}catch{}
             if(quest["SkipAnswersYN"].ToString()=="True"){
                 if(answer){
                     NewLine(oDoc);
                     rg=oDoc.Paragraphs.Last.Range;
-                    rg.Text="Đáp án: " + QUtils.ChangeToABC(answord);
+                    rg.Text="Đáp án: " + QUtils.ChangeToABC(correctAnswer);
                     rg.SetRange(rg.End-2,rg.End-1);
                 if(PublicVars.QuestNoColor=="1"){rg.Font.Color=WdColor.wdColorRed;}
                     rg.Font.Underline=WdUnderline.wdUnderlineDouble;
@@ -115,7 +115,7 @@ return 0;}        public static void S_PrintExamQuest(Document oDoc,
                     oTable=rg.Tables.Add(rg.Paragraphs.Last.Range, rows, cols+1,ref dNil,ref autofit);}
                 
                 AnswerLayoutFormat(oTable,col2Width,col1Width);
-                int digit=0;
+                int colOffset=0;
                 if(col1Width>0){
                     Range rg1=oTable.Cell(1,1).Range;
                     oTable.Cell(1,1).LeftPadding=0;
@@ -130,7 +130,7 @@ return 0;}        public static void S_PrintExamQuest(Document oDoc,
                     rg1.Font.Italic=0;
                     rg1.Font.Underline=WdUnderline.wdUnderlineNone;
                     rg1.Font.Bold=1;                    
-                    digit=1;
+                    colOffset=1;
                     }
                 int[] swap;
                 if(printNbr!=0){
@@ -145,10 +145,10 @@ return 0;}        public static void S_PrintExamQuest(Document oDoc,
                     int hang;int cot;
                     if (i%cols==0){hang=i/cols;cot=cols;}
                     else{hang=i/cols+1;cot=i%cols;}
-                    oTable.Cell(hang,cot+digit).LeftPadding=0;
-                    oTable.Cell(hang,cot+digit).RightPadding=0;
-                    oTable.Cell(hang,cot+digit).VerticalAlignment=WdCellVerticalAlignment.wdCellAlignVerticalCenter;
-                    rg=oTable.Cell(hang,cot+digit).Range;
+                    oTable.Cell(hang,cot+colOffset).LeftPadding=0;
+                    oTable.Cell(hang,cot+colOffset).RightPadding=0;
+                    oTable.Cell(hang,cot+colOffset).VerticalAlignment=WdCellVerticalAlignment.wdCellAlignVerticalCenter;
+                    rg=oTable.Cell(hang,cot+colOffset).Range;
                     
                     WordCommon.WriteToWord(rg  , quest["Answer" +  swap[i-1].ToString()]); 
                     rg.End=rg.End- 1;
@@ -161,14 +161,14 @@ return 0;}        public static void S_PrintExamQuest(Document oDoc,
                         rg.Font.Color=(WdColor)16737843 ;}
                     rg.Font.Bold=1;
                     rg.Font.Size=WordControl.WordFontSize;
-                    if(answer&&i==answord){
+                    if(answer&&i==correctAnswer){
                         rg.Underline=WdUnderline.wdUnderlineDouble;
                         rg.Font.Color=WdColor.wdColorRed;
                         }
                 }
                 if(Config.ReadStrSetting("AnswerTable")!="1" || col1Width>0){
-                    object missing0;missing0=WdTableFieldSeparator.wdSeparateByTabs;object missing1=null;
-                    rg=oTable.ConvertToText(ref missing0, ref missing1);
+                    object separator=WdTableFieldSeparator.wdSeparateByTabs;object nestedTables=null;
+                    rg=oTable.ConvertToText(ref separator, ref nestedTables);
                     if(col1Width>0){
                         rg.Paragraphs.SpaceBefore=PublicVars.SpaceBeforeSQuestion;
                         }
@@ -240,10 +240,10 @@ public static string ConvertWordToHTML(byte[] bytes)
         }
     }
     //clean styles
-    HtmlNodeCollection divNodes = doc.DocumentNode.SelectNodes("//span[@style]");
-    if (divNodes != null)
+    HtmlNodeCollection spanNodes = doc.DocumentNode.SelectNodes("//span[@style]");
+    if (spanNodes != null)
     {
-        foreach (HtmlNode node in divNodes)
+        foreach (HtmlNode node in spanNodes)
         {
             HtmlAttribute att = node.Attributes["style"];
             att.Value =CleanStyles(att.Value) ;
@@ -286,20 +286,20 @@ public static string ConvertWordToHTMLAnswer(byte[] bytes)
         }
     }
     //clean styles
-    HtmlNodeCollection divNodes = doc.DocumentNode.SelectNodes("//span[@style]");
-    if (divNodes != null)
+    HtmlNodeCollection spanNodes = doc.DocumentNode.SelectNodes("//span[@style]");
+    if (spanNodes != null)
     {
-        foreach (HtmlNode node in divNodes)
+        foreach (HtmlNode node in spanNodes)
         {
             HtmlAttribute att = node.Attributes["style"];
             att.Value =CleanStyles(att.Value) ;
 
         }
     }
-    var node2=doc.DocumentNode.Descendants()
+    var wordSection=doc.DocumentNode.Descendants()
             .Where(d=>d.Attributes.Contains("class") 
             && d.Attributes["class"].Value.Contains("WordSection1")).First();
-        r = node2.InnerHtml.Replace(@"<p class=""MsoNormal"">","<p>");
+        r = wordSection.InnerHtml.Replace(@"<p class=""MsoNormal"">","<p>");
     File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", output));    
     if (Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid + @"_files")))
                 DeleteDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html", guid + @"_files"));
@@ -370,9 +370,9 @@ public static XElement XML_PrintWeb(Document oDoc
     for(int i=1;i<=noOfAns;i++){
         if(quest["SkipAnswersYN"].ToString()!="True"){
             string htmlAns= ConvertWordToHTMLAnswer((byte[])quest["Answer" + swap[i-1].ToString()]);
-            int yes=0;
-            if (i.ToString() == quest["TheAnswer"].ToString()) yes=100;
-            quesNode.Add(createAnswerNode(htmlAns,yes));
+            int fraction=0;
+            if (i.ToString() == quest["TheAnswer"].ToString()) fraction=100;
+            quesNode.Add(createAnswerNode(htmlAns,fraction));
         }
     }
 
@@ -627,12 +627,12 @@ public static void S_PrintWeb(Document oDoc,
             
             float colWidth=(float)(wordAreaWidth/noOfCol);
             Range rg=oDoc.Paragraphs.Last.Range;
-            object dNil=WdDefaultListBehavior.wdWord10ListBehavior;
+            object tableBehavior=WdDefaultListBehavior.wdWord10ListBehavior;
             object autofit=WdAutoFitBehavior.wdAutoFitFixed ;
-            Table oTable=oDoc.Tables.Add(rg, noOfRow, noOfCol,ref dNil,ref autofit);
+            Table oTable=oDoc.Tables.Add(rg, noOfRow, noOfCol,ref tableBehavior,ref autofit);
             oTable.Borders.Enable=0;
             foreach(Column col in oTable.Columns){
-                col.Width=Convert.ToSingle(colWidth);
+                col.Width=colWidth;
             }
 
 
@@ -695,10 +695,10 @@ public static void S_PrintWeb(Document oDoc,
             Range rg=oDoc.Paragraphs.Last.Range;
             Microsoft.Office.Interop.Word.Font font=new FontClass();
             font.Name="Times New Roman";font.Size=12;font.Bold=1;
-            object drow=WdDefaultTableBehavior.wdWord9TableBehavior ;
+            object tableBehavior=WdDefaultTableBehavior.wdWord9TableBehavior ;
             object autoFit=WdAutoFitBehavior.wdAutoFitWindow;
             Table oTable=oDoc.Tables.Add(rg,20,4
-                ,ref drow,ref autoFit);
+                ,ref tableBehavior,ref autoFit);
             oTable.Borders.Enable=0;
             oTable.Columns[1].Width=oDoc.Application.CentimetersToPoints(6);
             oTable.Columns[2].Width=oDoc.Application.CentimetersToPoints(3);
@@ -771,10 +771,10 @@ public static void S_PrintWeb(Document oDoc,
             rg.Font.Bold=1;
             NewLine(oDoc);
             rg=oDoc.Paragraphs.Last.Range;
-            object drow=WdDefaultTableBehavior.wdWord9TableBehavior ;
+            object tableBehavior=WdDefaultTableBehavior.wdWord9TableBehavior ;
             object autoFit=WdAutoFitBehavior.wdAutoFitWindow;
             Table oTable=oDoc.Tables.Add(rg,child.Rows.Count+2,7
-                ,ref drow,ref autoFit);
+                ,ref tableBehavior,ref autoFit);
             oTable.Borders.Enable=1;
             oTable.Columns[1].Width=oDoc.Application.CentimetersToPoints(1.5F);
             oTable.Columns[3].Width=oDoc.Application.CentimetersToPoints(2.5F);
@@ -824,8 +824,8 @@ public static void S_PrintWeb(Document oDoc,
             Range rg=oDoc.Paragraphs.Last.Range;
             object o=WdCollapseDirection .wdCollapseEnd ;
             rg.Collapse (ref o);
-            object missing=WdBreakType.wdPageBreak ;
-            rg.InsertBreak(ref missing);        }
+            object pageBreak=WdBreakType.wdPageBreak ;
+            rg.InsertBreak(ref pageBreak);        }
         private static void newLine(Document oDoc, int SpaceSize)
         {
             Range rg=oDoc.Paragraphs.Last.Range;
@@ -852,24 +852,24 @@ public static void S_PrintWeb(Document oDoc,
             object txtReplace = textReplace;
             object wrap = WdFindWrap.wdFindContinue;
             object replace = WdReplace.wdReplaceAll;
-            object missing=true;
-            object missing2=false;
+            object forward=true;
+            object no=false;
             object matchWholeWord=false;
             try{
-            range.Find.Execute(ref txtFind, ref missing2, ref matchWholeWord, ref missing2, 
-            ref missing2, ref missing2, ref missing, 
-            ref wrap, ref missing2, ref txtReplace, 
-            ref replace, ref missing2, ref missing2, ref missing2, 
-            ref missing2);
+            range.Find.Execute(ref txtFind, ref no, ref matchWholeWord, ref no, 
+            ref no, ref no, ref forward, 
+            ref wrap, ref no, ref txtReplace, 
+            ref replace, ref no, ref no, ref no, 
+            ref no);
                 }
             catch
                 {
                  try{
-                range.Find.ExecuteOld(ref txtFind, ref missing2, ref matchWholeWord, ref missing2, 
-            ref missing2, ref missing2, ref missing, 
-            ref wrap, ref missing2, ref txtReplace, 
+                range.Find.ExecuteOld(ref txtFind, ref no, ref matchWholeWord, ref no, 
+            ref no, ref no, ref forward, 
+            ref wrap, ref no, ref txtReplace, 
             ref replace);}
-                 catch(Exception oops2){MessageBox.Show(oops2.StackTrace);return;}
+                 catch(Exception ex){MessageBox.Show(ex.StackTrace);return;}
                  }
                 foreach (Shape oShape in range.Document.Shapes)
                 {
@@ -877,16 +877,16 @@ public static void S_PrintWeb(Document oDoc,
                     {
                         Range rngShp=oShape.TextFrame.TextRange;
             try{
-                    rngShp.Find.Execute(ref txtFind, ref missing2, ref matchWholeWord, ref missing2, 
-            ref missing2, ref missing2, ref missing, 
-            ref wrap, ref missing2, ref txtReplace, 
-            ref replace, ref missing2, ref missing2, ref missing2, 
-            ref missing2);
+                    rngShp.Find.Execute(ref txtFind, ref no, ref matchWholeWord, ref no, 
+            ref no, ref no, ref forward, 
+            ref wrap, ref no, ref txtReplace, 
+            ref replace, ref no, ref no, ref no, 
+            ref no);
                     }
                     catch
-                    {rngShp.Find.ExecuteOld(ref txtFind, ref missing2, ref matchWholeWord, ref missing2, 
-            ref missing2, ref missing2, ref missing, 
-            ref wrap, ref missing2, ref txtReplace, 
+                    {rngShp.Find.ExecuteOld(ref txtFind, ref no, ref matchWholeWord, ref no, 
+            ref no, ref no, ref forward, 
+            ref wrap, ref no, ref txtReplace, 
             ref replace);}
 
                     }

@@ -83,8 +83,8 @@ namespace MelteVan.Print
         /// </summary>
         private void PrintWebHeader(word.Range range)
         {
-            object befRow = null; object autofit = WdAutoFitBehavior.wdAutoFitContent;
-            Microsoft.Office.Interop.Word.Table tableA = range.Tables.Add(range, 1, 1, ref befRow, ref autofit);
+            object tableBehavior = null; object autofit = WdAutoFitBehavior.wdAutoFitContent;
+            Microsoft.Office.Interop.Word.Table tableA = range.Tables.Add(range, 1, 1, ref tableBehavior, ref autofit);
             tableA.Cell(1, 1).Range.Text =
                 "Vui lòng đợi cho đến khi cửa sổ lưu tập tin XML xuất hiện sau đó đặt tên tập tin xml và chọn vị trí lưu.";
             PrintCommon.NewLine(range.Document);
@@ -171,8 +171,6 @@ namespace MelteVan.Print
         {
             try { oWeb.oWordApp.Activate(); }
             catch { }
-
-            object nextPage = WdBreakType.wdPageBreak;
 
             for (int ii = 0; ii < PaperIDs.Length; ii++)
             {
@@ -272,7 +270,7 @@ namespace MelteVan.Print
                             else xmlTree.Add(PrintCommon.XML_PrintWeb(oWeb.oWordDoc, dr, i));
                         }
 
-                        try { progressBar.Value = (int)Math.Round((double)(i * 100f / numOfQuests)); }
+                        try { progressBar.Value = (int)Math.Round(i * 100f / numOfQuests); }
                         catch { }
                     }
 

@@ -63,12 +63,12 @@ namespace MelteVan
             set { isDesignView = value; }
         }
 
-        private string cnn = DbConnect.Connection.ConnectionString;
+        private string connectionString = DbConnect.Connection.ConnectionString;
 
         public string StrConnect
         {
-            get { return cnn; }
-            set { cnn = value; }
+            get { return connectionString; }
+            set { connectionString = value; }
         }
 
 
@@ -129,10 +129,10 @@ namespace MelteVan
             DataTable tb;
 
             if (type == "1")
-                tb = ThongKe1(d1, d2, cnn);
+                tb = ThongKe1(d1, d2, connectionString);
             else
             {
-                tb = ThongKe2(d1, d2, lstSub, cnn);
+                tb = ThongKe2(d1, d2, lstSub, connectionString);
                 
                 tb.DefaultView.Sort = "subid,grpid";
 
@@ -141,23 +141,17 @@ namespace MelteVan
                     if (d1 != "" || d2 != "")
                     {
                         DateTime d;
-                        TextBox gc;
-                        string txt;
 
                         if (d1 != "")
                         {
                             d = DateTime.Parse(d1);
-                            gc = tgian;
-                            txt = gc.Text;
-                            gc.Text = txt+" Từ " + d.Day.ToString() + "/" + d.Month.ToString() + "/" + d.Year.ToString();
+                            tgian.Text = tgian.Text+" Từ " + d.Day.ToString() + "/" + d.Month.ToString() + "/" + d.Year.ToString();
                         }
 
                         if (d2 != "")
                         {
                             d = DateTime.Parse(d2);
-                            gc = tgian;
-                            txt = gc.Text;
-                            gc.Text = txt+" Đến " + d.Day.ToString() + "/" + d.Month.ToString() + "/" + d.Year.ToString();
+                            tgian.Text = tgian.Text+" Đến " + d.Day.ToString() + "/" + d.Month.ToString() + "/" + d.Year.ToString();
                         }
 
                     }
@@ -245,7 +239,7 @@ namespace MelteVan
 
             ds.Tables.Add(SampleReport("dbo.func_TTDeMau()",filter));
 
-            OleDbConnection cnn = new OleDbConnection(this.cnn);
+            OleDbConnection cnn = new OleDbConnection(this.connectionString);
             OleDbDataAdapter da = new OleDbDataAdapter("Select * From SamplePaper" + filter, cnn);
             DataTable paperTable = new DataTable("parent");
             da.Fill(paperTable);
@@ -354,7 +348,7 @@ namespace MelteVan
                 return;
 
 
-            OleDbConnection cnn = new OleDbConnection(this.cnn);
+            OleDbConnection cnn = new OleDbConnection(this.connectionString);
             OleDbDataAdapter da = new OleDbDataAdapter("Select * From SamplePaperMatrix0 Where cast(PaperID as nvarchar(100))='" + SqlQuote(paper) + "'",cnn);
             DataTable tb = new DataTable();
             da.Fill(tb);
@@ -598,7 +592,7 @@ namespace MelteVan
 
         private DataTable SqlExec(string sql)
         {
-            OleDbConnection cnn = new OleDbConnection(this.cnn);
+            OleDbConnection cnn = new OleDbConnection(this.connectionString);
 
             OleDbDataAdapter da = new OleDbDataAdapter(sql, cnn);
 
