@@ -21,7 +21,7 @@ namespace MelteVan.Question
         public bool IsEdited = false;
         public QuestionNode CurrentQuestion;
 
-        private string OrginalText = "";
+        private string OriginalText = "";
 
         // Các cột QUtils.Save ghi vào dòng câu hỏi
         private static readonly string[] ParsedColumns = new string[] {
@@ -129,7 +129,7 @@ namespace MelteVan.Question
                     WordCommon.WriteToWord(oWeb.oWordDoc.Content, dt.Rows[0]["Content"]);
                 }
             }
-            OrginalText = oWeb.oWordDoc.Content.Text.Trim();
+            OriginalText = oWeb.oWordDoc.Content.Text.Trim();
         }
 
         private void oWeb_AfterRunWord(object sender, EventArgs e)
@@ -164,7 +164,7 @@ namespace MelteVan.Question
             {
                 MsgBox.Show(msg, PublicVars.msgTitle);
             }
-            OrginalText = oWeb.oWordDoc.Content.Text.Trim();
+            OriginalText = oWeb.oWordDoc.Content.Text.Trim();
             return true;
         }
 
@@ -364,7 +364,7 @@ namespace MelteVan.Question
 
         private bool IsChanged()
         {
-            return OrginalText != oWeb.oWordDoc.Content.Text.Trim();
+            return OriginalText != oWeb.oWordDoc.Content.Text.Trim();
         }
 
         protected override void RunCmdExit()

@@ -204,7 +204,7 @@ namespace MelteVan.Question
 				do
 				{
 					pr = FindAnswer(range, Answers[i], pstart+1); 
-					if (pr>=0) posarr.Insert(posarr.Count, pr);
+					if (pr>=0) posarr.Add(pr);
 					if (pr>maxpos) 
 					{
 						maxselected = true;
@@ -261,7 +261,7 @@ namespace MelteVan.Question
 				else
 				if (pos == -2)
 				{
-					System.Windows.Forms.MessageBox.Show("Trùng lựa chọn " + QUtils.ChangeToABC(i+1), PublicVars.msgTitle); result = -1; return result;
+					System.Windows.Forms.MessageBox.Show("Trùng lựa chọn " + QUtils.ChangeToABC(i+1), PublicVars.msgTitle); return -1;
 				}
 			}
 			return result;
@@ -354,13 +354,13 @@ namespace MelteVan.Question
 			GetAnswersPos(range);
 			int ansCount =  CountAnswers(range);
 			Hashtable options = new Hashtable();
-			int sqoption = GetOptionPos(tempRange, ref options);
+			int optionTagPos = GetOptionPos(tempRange, ref options);
 		
 			string result = "";
-			int nortag = GetOrderNumber(range, ref result);
-			if (nortag>0) rstart += nortag;
+			int orderPrefixLen = GetOrderNumber(range, ref result);
+			if (orderPrefixLen>0) rstart += orderPrefixLen;
 			if (result == "") result = dr["QuestionNbr"].ToString() + ": ";
-			string result1 = result;
+			string msgPrefix = result;
 			bool skip = false;
 			if (ansCount <= 1)
 			{
@@ -416,7 +416,7 @@ namespace MelteVan.Question
 			}
 			catch {}
 
-			if (options.Contains("c")&&PublicVars.ClassList.ContainsKey(options["c"].ToString().ToLower().ToLower()))
+			if (options.Contains("c")&&PublicVars.ClassList.ContainsKey(options["c"].ToString().ToLower()))
 			{
 				dr["ClassID"] = PublicVars.ClassList[options["c"].ToString().ToLower()];
 			}
@@ -427,7 +427,7 @@ namespace MelteVan.Question
 
 			dr["Content"] = WordCommon.ReadFromWord(tempRange);
 
-			if (sqoption>0) srend = sqoption - 1;
+			if (optionTagPos>0) srend = optionTagPos - 1;
 			tempRange.SetRange(srstart, srend);
 			if (skip)
 			{
@@ -480,7 +480,7 @@ namespace MelteVan.Question
 				}
 			}
 
-			if (result == result1) result = "";
+			if (result == msgPrefix) result = "";
 			return result;
 
 		}
@@ -495,7 +495,6 @@ namespace MelteVan.Question
 		{
 			string result = "";
 			DataRow dr = drs[0];
-			int noOfAnswers = miDefaultNoOfAnswers;
 
 			Hashtable chtags = GetChildTagPos(range);
 			Hashtable rtags  = GetRefTagPos(range);
@@ -503,11 +502,11 @@ namespace MelteVan.Question
 
 			int rstart = range.Start, rend = range.End;
 			Hashtable options = new Hashtable();
-			int qoption = GetOptionPos(range, ref options);
+			GetOptionPos(range, ref options);
 			range.SetRange(rstart, rend);
 
-			int nortag = GetOrderNumber(range, ref result);
-			if (nortag>0) rstart += nortag;
+			int orderPrefixLen = GetOrderNumber(range, ref result);
+			if (orderPrefixLen>0) rstart += orderPrefixLen;
 			if (result == "") result = dr["QuestionNbr"].ToString() + ": ";
 
 			if (ftags.Count != 2 && ftags.Count != 0)
@@ -519,20 +518,19 @@ namespace MelteVan.Question
 				range.End = (int)chtags["1"];
 				if (range.Text != null && range.Text.Trim() != "") 
 				{
-					int ftval = 0;
+					int fromToCount = 0;
 					if (ftags.Count >0)
 					{
-						ftval = MCheckFromTo(ftags);
-						if (ftval == -1) {goto SaveTag;}
-						if (ftval == 0 || ftval ==1) 
+						fromToCount = MCheckFromTo(ftags);
+						if (fromToCount == -1) {goto SaveTag;}
+						if (fromToCount == 0 || fromToCount ==1) 
 						{
 							result = result + "Tham chiếu số câu hỏi con phải lớn hơn 1.";
 							goto SaveTag;
 						}						
 					}
 
-					int ctags = 0;  
-					ctags = chtags.Count;
+					int childCount = chtags.Count;
 
 					string mres;
 					if (rtags.Count > 0)
@@ -541,7 +539,7 @@ namespace MelteVan.Question
 						if (mres != "") {result = result + mres; goto SaveTag;}
 						mres = MCheckChildren(chtags, "Câu hỏi con");
 						if (mres != "") {result = result + mres; goto SaveTag;}
-						if (rtags.Count != ctags) {result = result + "Số tham chiếu khác số câu hỏi con"; goto SaveTag;}
+						if (rtags.Count != childCount) {result = result + "Số tham chiếu khác số câu hỏi con"; goto SaveTag;}
 					}
 					else
 					{
@@ -549,25 +547,25 @@ namespace MelteVan.Question
 						if (mres != "") {result = result + mres; goto SaveTag;}
 					}
 
-					if (ftval != 0 && ftval != ctags) {result = result + "Số lượng câu không đúng"; goto SaveTag;}
-					if (drs.Length >1 && ctags != drs.Length-1) {result = result + "Số câu hỏi con không đúng như cũ (" + (drs.Length-1).ToString() + ")"; goto SaveTag;}
+					if (fromToCount != 0 && fromToCount != childCount) {result = result + "Số lượng câu không đúng"; goto SaveTag;}
+					if (drs.Length >1 && childCount != drs.Length-1) {result = result + "Số câu hỏi con không đúng như cũ (" + (drs.Length-1).ToString() + ")"; goto SaveTag;}
 
 					range.End = rend;
-					string mtemp = result;
+					string msgPrefix = result;
 					dr["GroupYN"] = true;
 					dr["Content"] = WordCommon.ReadFromWord(range);
 
 					range.End = (int)chtags["1"] - 1;
 					WordCommon.LTrimRange(range);
 					dr["Question"] = WordCommon.ReadFromWord(range);
-					dr["NoOfChildren"] = ctags;
+					dr["NoOfChildren"] = childCount;
 
 					if (PublicVars.CurPaperID!="") dr["SubjectID"] = PublicVars.CurPaperID;
 					else dr["SubjectID"] = PublicVars.SubParentID;
 					if (MelteVan.Common.CommForVersion.FullVersion) dr["OSubjectID"] = PublicVars.SubParentID;
 					else dr["OSubjectID"] = dr["SubjectID"];
 
-					if (options.Contains("c")&&PublicVars.ClassList.ContainsKey(options["c"].ToString().ToLower().ToLower()))
+					if (options.Contains("c")&&PublicVars.ClassList.ContainsKey(options["c"].ToString().ToLower()))
 					{
 						dr["ClassID"] = PublicVars.ClassList[options["c"].ToString().ToLower()];
 					}
@@ -578,10 +576,10 @@ namespace MelteVan.Question
 					Range tempRange = range.Characters.First;
 					tempRange.SetRange(rstart, rend);
 
-					for (int i=1; i<=ctags; i++)
+					for (int i=1; i<=childCount; i++)
 					{
 						tempRange.Start = (int)chtags[i.ToString()];
-						if (i==ctags) tempRange.End =rend;
+						if (i==childCount) tempRange.End =rend;
 						else tempRange.End = (int)chtags[(i+1).ToString()]-1;
 						WordCommon.LTrimRange(tempRange);
 
@@ -615,7 +613,7 @@ namespace MelteVan.Question
 
 						if (mres != "") result = result + "Câu hỏi con " + i.ToString() + ": " + mres + "\n";
 					}
-					if (mtemp == result) result = "";
+					if (msgPrefix == result) result = "";
 					return result.Trim();
 				}
 				else
@@ -801,7 +799,7 @@ namespace MelteVan.Question
 
 		public static int GetTheAnswer(Range range)
 		{
-			int co = countAnswers(range), result;
+			int co = countAnswers(range);
 			for(int i=0; i<co; i++)
 			{
 				Range tempRange = range.Characters.First;
@@ -809,8 +807,7 @@ namespace MelteVan.Question
 				if (tempRange.Font.Underline == WdUnderline.wdUnderlineSingle || 
 					tempRange.Font.Underline == WdUnderline.wdUnderlineDouble)
 				{
-					result = i+1;
-					return result;
+					return i+1;
 				}
 			}
 
@@ -818,17 +815,15 @@ namespace MelteVan.Question
 			{
 				Range tempRange = range.Characters.First;
 				tempRange.SetRange(AnswersPos[i], AnswersPos[i]+1);
-				if ((int)tempRange.Font.Color == (int)WdColor.wdColorRed
-					|| (int)tempRange.Font.Color == (int)WdColor.wdColorBlue
+				if (tempRange.Font.Color == WdColor.wdColorRed
+					|| tempRange.Font.Color == WdColor.wdColorBlue
 					)
 				{
-					result = i+1;
-					return result;
+					return i+1;
 				}
 			}
 
-			result = 0;
-			return result;
+			return 0;
 		}
 
 		private static int GetOptionPos(Range range, ref Hashtable option)
@@ -837,7 +832,6 @@ namespace MelteVan.Question
 			int istart = FindTag(range, "[<O ", range.Start);
 			int iend = FindTag(range, ">]", istart);
 			string temp;
-			string uCaseDQ = '”'.ToString();
 			int i, ii, iii;
 			if ((iend-5)>istart)
 			{
@@ -937,7 +931,7 @@ namespace MelteVan.Question
 				range.Collapse(ref cdir);
 			}
 			catch {}
-			temp = (int)10000;
+			temp = 10000;
 			try {temp = range.get_Information(Microsoft.Office.Interop.Word.WdInformation.wdHorizontalPositionRelativeToPage);} catch {}
 			int posDist1 = (int)(Math.Round(Convert.ToDouble(temp)));
 	
@@ -1031,7 +1025,7 @@ namespace MelteVan.Question
 			if (firstTag >= 0)
 			{
 				tempRange.End = firstTag;
-				Hashtable chTags = GetFromToTagPos(range);
+				GetFromToTagPos(range);
 			}
 			else
 			{

@@ -52,8 +52,7 @@ namespace MelteVan.Question
 
         public static void SynSubject(string sub)
         {
-            DataTable tb = null;
-            tb = DbConnect.Select(string.Format("Select * From QClass Where SubjectID={0}", sub), DbConnect.CnMain);
+            DataTable tb = DbConnect.Select(string.Format("Select * From QClass Where SubjectID={0}", sub), DbConnect.CnMain);
             DataTable db = DbConnect.Select(string.Format("Select * From QClass Where SubjectID={0}", sub));
 
             Hashtable hash = new Hashtable();
@@ -149,17 +148,16 @@ namespace MelteVan.Question
         {
             try
             {
-                byte[] images;
+                byte[] content;
                 if (n is QuestionNode)
                 {
-                    images = (byte[])DbConnect.ReadImage("Select Content From Question Where QuestionID = " + PubFuncs.ToGuid(n.Id), "Content");
+                    content = (byte[])DbConnect.ReadImage("Select Content From Question Where QuestionID = " + PubFuncs.ToGuid(n.Id), "Content");
                 }
                 else
                 {
-                    images = (byte[])DbConnect.ReadImage("Select Content From SamplePaperGroup Where PaperID = " + PublicVars.CurPaperID + " And GroupNo=" + n.Id, "Content");
+                    content = (byte[])DbConnect.ReadImage("Select Content From SamplePaperGroup Where PaperID = " + PublicVars.CurPaperID + " And GroupNo=" + n.Id, "Content");
                 }
-                char[] chars = Encoding.UTF8.GetChars(images);
-                string text = new string(chars);
+                string text = new string(Encoding.UTF8.GetChars(content));
                 Clipboard.SetData("Rich Text Format", text + "\n");
                 txtPreview.Text = "";
                 txtPreview.Paste();
@@ -346,15 +344,13 @@ namespace MelteVan.Question
             {
                 try
                 {
-                    int zz = (int)q["GroupNo"];
-                    if (zz > 0)
+                    int groupNo = (int)q["GroupNo"];
+                    if (groupNo > 0)
                     {
                         groupStr = q["GroupNo"].ToString();
                     }
                 }
                 catch { }
-                OleDbParameter p = new OleDbParameter("GroupNo", System.Data.DbType.Int16);
-
                 DbConnect.ExecSql("Update Question Set TestOrderNo=" + j.ToString() + ", GroupNo=" + groupStr +
                     " Where QuestionID=" + PubFuncs.ToGuid(q["QuestionID"]));
 
@@ -422,7 +418,7 @@ namespace MelteVan.Question
             q.QuestionID = PubFuncs.GetNewGUID();
             q.dbedQuestionID.Text = PubFuncs.QGetNextNbr(PublicVars.CurPaperID, nbr);
             q.IsEdited = false;
-            DialogResult r = ShowForm(q);
+            ShowForm(q);
 
             UpdateQuestions();
 

@@ -17,7 +17,7 @@ namespace MelteVan.Sample
         public string GroupNo;
         public string PaperID;
 
-        private string OrginalText = "";
+        private string OriginalText = "";
 
         private SplitContainer hSplit;
         private SplitContainer hSplit1;
@@ -57,7 +57,7 @@ namespace MelteVan.Sample
             {
                 WordCommon.WriteToWord(oWeb.oWordDoc.Content, dt.Rows[0]["Content"]);
             }
-            OrginalText = oWeb.oWordDoc.Content.Text.Trim();
+            OriginalText = oWeb.oWordDoc.Content.Text.Trim();
         }
 
         private void oWeb_AfterRunWord(object sender, EventArgs e)
@@ -85,7 +85,7 @@ namespace MelteVan.Sample
                 MsgBox.Show("Lỗi khi lưu nội dung nhóm:\n" + ex.Message, PublicVars.msgTitle);
                 return false;
             }
-            OrginalText = oWeb.oWordDoc.Content.Text.Trim();
+            OriginalText = oWeb.oWordDoc.Content.Text.Trim();
             return true;
         }
 
@@ -101,7 +101,7 @@ namespace MelteVan.Sample
 
         private void GroupEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DialogResult == DialogResult.Yes || oWeb.oWordDoc == null || OrginalText == oWeb.oWordDoc.Content.Text.Trim())
+            if (DialogResult == DialogResult.Yes || oWeb.oWordDoc == null || OriginalText == oWeb.oWordDoc.Content.Text.Trim())
             {
                 return;
             }

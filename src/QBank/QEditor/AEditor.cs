@@ -16,7 +16,7 @@ namespace MelteVan.QBank
     public class AEditor : FormBase
     {
         public string QuestionID;
-        private String OrginalText = "";
+        private String OriginalText = "";
         private SplitContainer hSplit;
         private SplitContainer hSplit1;
         private WordControl oWeb;
@@ -77,7 +77,7 @@ namespace MelteVan.QBank
             dbedQuestionID.Text = dt.Rows[0]["QuestionNbr"].ToString();
             WordCommon.WriteToWord(oWeb.oWordDoc.Content, dt.Rows[0]["CustomAnswer"]);
            
-            OrginalText = oWeb.oWordDoc.Content.Text.Trim();
+            OriginalText = oWeb.oWordDoc.Content.Text.Trim();
         }
        
         private void oWeb_AfterRunWord(object sender, EventArgs e)
@@ -87,9 +87,9 @@ namespace MelteVan.QBank
              
         private bool SaveContent()
         {
-            OleDbParameter oCodeEXE = new OleDbParameter("CustomAnswer", OleDbType.VarBinary);
-            oCodeEXE.Value =WordCommon.ReadFromWord(oWeb.oWordDoc.Content);
-            DbConnect.ExecSql("Update Question Set CustomAnswer=? Where QuestionID=" + QuestionID, TreeHelper.ToolTipProvider.conn, oCodeEXE);                    
+            OleDbParameter answerParam = new OleDbParameter("CustomAnswer", OleDbType.VarBinary);
+            answerParam.Value =WordCommon.ReadFromWord(oWeb.oWordDoc.Content);
+            DbConnect.ExecSql("Update Question Set CustomAnswer=? Where QuestionID=" + QuestionID, TreeHelper.ToolTipProvider.conn, answerParam);                    
             return true;
         }
         
@@ -97,7 +97,7 @@ namespace MelteVan.QBank
         private DialogResult BeforeExit()
         {
             DialogResult o = DialogResult.Yes;
-            if (OrginalText != oWeb.oWordDoc.Content.Text.Trim())
+            if (OriginalText != oWeb.oWordDoc.Content.Text.Trim())
             {
                 o = MsgBox.Show("Đáp án đã thay đổi, lưu lại không?", MsgBoxButton.YesNoCancel);
                 if (o == DialogResult.Yes)
